@@ -1,0 +1,390 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using VelsaTix.Models;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using VelsaTix.Helpers;
+using Tesseract.Droid;
+using Plugin.Fingerprint;
+using Plugin.Fingerprint.Abstractions;
+
+namespace VelsaTix.Pages {
+    public partial class ReleaseInfo : BaseContentPage
+    {
+        List<PUdf> uDFData;
+
+        string companyId = "0";
+        string customerId = "0";
+        string[] amountUDFNames = { "amount" };
+        string ReleaseID = "";
+        string lastOrderId = "0";
+        string lastReceiptImage = "";
+        string orderID = "";
+        string accountId = "0";
+        string cardId = "0";
+
+        private TesseractApi tesseractApi;
+        private bool forceAuthorizationAmount;
+        private decimal authLimit;
+        private bool uploadReceipt;
+        private string purchaseLogID;
+
+        public ReleaseInfo (string releaseID, string purchaseLogID = null) {
+            ReleaseID = releaseID;
+            InitializeComponent ();
+            tesseractApi = new TesseractApi(Forms.Context, AssetsDeployment.OncePerVersion);
+            if (App.User != null) {
+                companyId = App.User.HolderKey;
+                customerId = App.User.Key;
+                forceAuthorizationAmount = App.User.ForceLimitAmount;
+                authLimit = App.User.AuthLimit;
+                uploadReceipt = !ConfigManager.IsTestUser && App.User.ReceiptUpload;
+            }
+
+            this.purchaseLogID = purchaseLogID;
+
+            Title = "Release Info";
+            PopulateRelease(releaseID);
+            LoadudDFs(accountId, releaseID);
+
+            if (forceAuthorizationAmount) {
+                AmountEntry.IsVisible = false;
+                Amount.Text = Convert.ToString(authLimit);
+            }
+
+            if (ConfigManager.IsTestUser) {
+                generateBtn.IsVisible = false;
+            }
+
+            CardAndLabel.HeightRequest = 0;
+            CardAndLabel.WidthRequest = 0;
+            RotateTextWrapper.IsVisible = false;
+            CardAndLabel.IsVisible = false;
+
+            BindingContext = ConfigManager;
+        }
+
+        async void OnUpdateOrderClicked(object sender, EventArgs e)
+        {
+            orderBtn.IsEnabled = false;
+            var udfRequest = new List<PUdf>();
+            decimal amount = new decimal();
+
+            if (!forceAuthorizationAmount && string.IsNullOrEmpty(Amount.Text))
+            {
+                orderBtn.IsEnabled = true;
+                var exception = "Amount is required";
+                await DisplayAlert("Entry Error", exception, "OK");
+                await ScrollLayout.ScrollToAsync(0, 0, false);
+                return;
+            }
+            if (!string.IsNullOrEmpty(Amount.Text))
+                Decimal.TryParse(Amount.Text, out amount);
+
+            try
+            {
+                foreach (var view in UDFsForUser.Children)
+                {
+                    var nameKey = ((Label)((StackLayout)view).Children[0]).Text;
+                    var value = "";
+                    if (((StackLayout)view).Children[1].GetType() == typeof(Entry)) {
+                        value = ((Entry)((StackLayout)view).Children[1]).Text;
+                    } else if (((StackLayout)view).Children[1].GetType() == typeof(DatePicker)) {
+                        value = ((DatePicker)((StackLayout)view).Children[1]).Date.ToString("MM/dd/yyyy");
+                    }
+
+                    //Remove asterisk from mandatory fields
+                    nameKey = nameKey.TrimEnd('*');
+
+                    if (value == null) value = "";
+                    value = value.Trim();
+
+                    var item = uDFData.FirstOrDefault(i => i.Name == nameKey);
+                    if (item != null)
+                    {
+                        if (item.Required && string.IsNullOrEmpty(value))
+                        {
+                            orderBtn.IsEnabled = true;
+                            var exception = nameKey + " is required";
+                            await DisplayAlert("Entry Error", exception, "OK");
+                            await ScrollLayout.ScrollToAsync(0, 0, false);
+                            return;
+                        }
+                        if (value.Length > item.Length)
+                        {
+                            orderBtn.IsEnabled = true;
+                            var exception = "length of " + nameKey + " must be no more then " + item.Length;
+                            await DisplayAlert("Entry Error", exception, "OK");
+                            await ScrollLayout.ScrollToAsync(0, 0, false);
+                            return;
+                        }
+
+                        if (!String.IsNullOrEmpty(value))
+                        {
+                            udfRequest.Add(new PUdf { Id = item.Id, Name = item.Name, Value = value });
+
+                            if (!AmountEntry.IsVisible)
+                            {
+                                if (amountUDFNames.Contains(item.Name.ToLower()))
+                                {
+                                    decimal.TryParse(value, out amount);
+                                }
+                            }
+                        }
+                    }
+                }
+                loading.IsRunning = true;
+                loading.IsVisible = true;
+                
+                var response = await RequestHelper.SaveOrderInfo(this, lastOrderId.ToString(), udfRequest, amount);
+                if (response.Valid)
+                {
+                    loading.IsRunning = false;
+                    loading.IsVisible = false;
+                    
+                    await DisplayAlert("Success", "Order updated succesfully.", "OK");
+                }
+                else
+                {
+                    await DisplayAlert("Unexpected Error", response.Message, "OK");
+                }
+                orderBtn.IsEnabled = true;
+            }
+            catch (Exception err)
+            {
+                await DisplayAlert("Unexpected Error", err.Message, "OK");
+                orderBtn.IsEnabled = true;
+            }
+        }
+
+        private async void OnGenerateCard(object sender, EventArgs e) {
+            var udfRequest = new List<PUdf>();
+            decimal amount = new decimal();
+
+            if (!String.IsNullOrEmpty(Amount.Text))
+                Decimal.TryParse(Amount.Text, out amount);
+
+            if(cardId != null && cardId != "" && cardId != "0" && amount <= 0)
+            {
+                await DisplayAlert("Input Error", "Amount must be provided and greater than $0.00", "OK");
+                return;
+            }
+            loading.IsRunning = true;
+            loading.IsVisible = true;
+            await ScrollLayout.ScrollToAsync(0, 0, false);
+            generateBtn.IsVisible = false;
+
+            foreach (var view in UDFsForUser.Children) {
+                var nameKey = ((Label)((StackLayout)view).Children[0]).Text;
+                var value = "";
+
+                if(((StackLayout)view).Children[1].GetType() == typeof(Entry)) {
+                    value = ((Entry)((StackLayout)view).Children[1]).Text;
+                } else if(((StackLayout)view).Children[1].GetType() == typeof(DatePicker)) {
+                    value = ((DatePicker)((StackLayout)view).Children[1]).Date.ToString("MM/dd/yyyy");
+                }
+
+                //Remove asterisk from mandatory fields
+                nameKey = nameKey.TrimEnd('*');
+
+                if (value == null) value = "";
+                value = value.Trim();
+
+                var item = uDFData.FirstOrDefault(i => i.Name == nameKey);
+                if (item != null)
+                {
+                    if (item.Required && string.IsNullOrEmpty(value))
+                    {
+                        await DisplayAlert("Input Error", nameKey + " is required", "OK");
+                        return;
+                    }
+                    if (value.Length > item.Length)
+                    {
+                        await DisplayAlert("Input Error", "length of " + nameKey + " must be no more then " + item.Length, "OK");
+                        return;
+                    }
+
+                    if (!String.IsNullOrEmpty(value))
+                    {
+                        udfRequest.Add(new PUdf { Id = item.Id, Name = item.Name, Value = value });
+
+                        if (!AmountEntry.IsVisible) {
+                            if (amountUDFNames.Contains(item.Name.ToLower()))
+                            {
+                                decimal.TryParse(value, out amount);
+                            }
+                        }
+                    }
+                }
+            }
+
+            try {
+                var response = await RequestHelper.GenerateVirtualCardFromRelease(this, amount, accountId, companyId, customerId, ReleaseID, udfRequest, "0");
+                if (response.Valid) {
+                    if (App.User.HideEmailFax) {
+                        if (!ToolbarItems.Any(x => x.Text == "share")) {
+                            var tbi = new ToolbarItem();
+                            tbi.Text = "share";
+                            tbi.Icon = "shareIcon.png";
+                            tbi.Clicked += tbi_Clicked;
+                            ToolbarItems.Add(tbi);
+                        }
+                    }
+
+                    var decompressed = response.Image != null && response.Image.Length > 100 ? StringUtil.Decompress(response.Image) : null;
+                    if(decompressed != null) {
+                        try {
+                            creditCardImage.Source = ImageSource.FromStream(() => {
+                                return new MemoryStream(Convert.FromBase64String(decompressed));
+                            });
+                            purchaseLogID = response.PaymentKey;
+                            CardAndLabel.IsVisible = true;
+                            generateBtn.IsVisible = false;
+                            lastOrderId = response.OrderKey;
+
+                            RotateTextWrapper.IsVisible = true;
+                            orderBtn.IsVisible = true;
+                            await ScrollLayout.ScrollToAsync(0, 0, false);
+                        } catch(Exception) {
+                            CardAndLabel.HeightRequest = 0;
+                            CardAndLabel.WidthRequest = 0;
+                            RotateTextWrapper.IsVisible = false;
+                            CardAndLabel.IsVisible = false;
+                            generateBtn.IsVisible = false;
+                        }
+                    } else {
+                        CardAndLabel.HeightRequest = 0;
+                        CardAndLabel.WidthRequest = 0;
+                        RotateTextWrapper.IsVisible = false;
+                        CardAndLabel.IsVisible = false;
+                        generateBtn.IsVisible = false;
+                    }
+                } else if(!response.Valid && !string.IsNullOrEmpty(response.Message)) {
+                    await DisplayAlert("Error Generating Card", response.Message, "OK");
+                }
+
+                CardAndLabel.IsVisible = true;
+                generateBtn.IsVisible = false;
+
+                RotateTextWrapper.IsVisible = true;
+                orderBtn.IsVisible = true;
+
+                CardRotateHelper.SetCardForOrientation(MotionHelper.Orientation.Portrait, CardAndLabel, PageControls, RotateText, creditCardImage, this);
+
+                MotionHelper.OrientationChanged += (MotionHelper.Orientation o) => {
+                    CardRotateHelper.SetCardForOrientation(o, CardAndLabel, PageControls, RotateText, creditCardImage, this);
+                };
+            } catch(Exception error) {
+                loading.IsRunning = false;
+                loading.IsVisible = false;
+                generateBtn.IsVisible = true;
+                Console.WriteLine("Error generating virtual card: " + error.Message);
+            }
+
+            loading.IsRunning = false;
+            loading.IsVisible = false;
+        }
+
+        protected override async void OnAppearing() {
+            base.OnAppearing();
+            MotionHelper.OnAppearing();
+        }
+
+        async void tbi_Clicked(object sender, EventArgs e) {
+            if (!String.IsNullOrEmpty(purchaseLogID)) {
+                await Navigation.PushAsync(new ShareCard(purchaseLogID));
+            }
+        }
+
+        async void PopulateRelease(string releaseID)
+        {
+            var res = await RequestHelper.GetReleaseInfo(this, releaseID);
+            var sta = await RequestHelper.GetSuccessfulTransactionCount(this, releaseID);
+
+            if (res != null && res.Valid && res.Release != null)
+            {
+                var release = res.Release;
+                if (!forceAuthorizationAmount)
+                {
+                    if(release.Amount > 0) {
+                        Amount.Text = release.Amount.ToString();
+                    } else {
+                        Amount.Text = "";
+                    }
+                }
+                Amount.WidthRequest = 100;
+
+                accountId = release.AccountKey;
+                ReleaseInfoNum.Text = release.Number.ToString();
+                ICAO.Text = release.Icao.ToString();
+                FBOName.Text = release.Merchant.ToString();
+                Status.Text = sta.Count > 0 ? String.Format("{0} Authorizations", sta.Count) : "Pending";
+                StatusImage.Source = sta.Count > 0 ? "circleGreen.png" : "circleGray.png";
+                cardId = release.CardKey;
+
+                foreach (var b in release.Udfs)
+                {
+                    var stol = new StackLayout() { Orientation = StackOrientation.Horizontal };
+                    var label = new Label() { Text = b.Name + (b.Required ? "*" : "") };
+                    label.VerticalOptions = LayoutOptions.Center;
+                    label.HorizontalOptions = LayoutOptions.Start;
+                    label.TextColor = Color.FromHex(ConfigManager.EntryTextColor);
+                    stol.Children.Add(label);
+
+                    if (b.Name.ToLower().Contains("date")) {
+                        var datePicker = new DatePicker();
+                        datePicker.HorizontalOptions = LayoutOptions.EndAndExpand;
+                        datePicker.TextColor = Color.FromHex(ConfigManager.EntryTextColor);
+                        datePicker.BackgroundColor = Color.FromHex(ConfigManager.EntryBackgroundColor);
+                        datePicker.WidthRequest = 100;
+
+                        DateTime result;
+                        if (DateTime.TryParse(b.Value, out result))
+                        {
+                            datePicker.Date = result;
+                        }
+
+                        stol.Children.Add(datePicker);
+                    } else {
+                        var entry = new Entry();
+                        entry.HorizontalOptions = LayoutOptions.EndAndExpand;
+                        entry.TextColor = Color.FromHex(ConfigManager.EntryTextColor);
+                        entry.Text = b.Value;
+                        entry.BackgroundColor = Color.FromHex(ConfigManager.EntryBackgroundColor);
+                        entry.WidthRequest = 100;
+
+                        var name = b.Name.ToLower();
+                        if (name.Contains("total") || name.Contains("quantity") || name.Contains("price")) {
+                            entry.Keyboard = Keyboard.Numeric;
+                        }
+
+                        stol.Children.Add(entry);
+                    }
+
+                    UDFsForUser.Children.Add(stol);
+                }
+            }
+            else
+            {
+                await DisplayAlert("Error", "An error occured opening this transaction", "OK");
+            }
+
+        }
+
+        private async void LoadudDFs(string companyId, string releaseId)
+        {
+            var res = await RequestHelper.GetUDFs(this, companyId, releaseId);
+
+            if (res != null && res.Valid)
+            {
+                uDFData = res.Udfs;
+            }
+            else
+            {
+                uDFData = new List<PUdf>();
+            }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace VelsaTix.Controls
+{
+	internal class CustomEntry : Entry
+    {
+		public CustomEntry()
+		{
+		}
+	}
+}

@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace VelsaTix.Controls
+{
+	internal class CustomFontLabel : Label
+	{
+		public CustomFontLabel()
+		{
+		}
+	}
+}
