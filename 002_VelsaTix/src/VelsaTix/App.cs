@@ -1,5 +1,4 @@
 using System;
-using PCLStorage;
 using VelsaTix.Data;
 using VelsaTix.Helpers;
 using VelsaTix.Models;
@@ -64,7 +63,7 @@ namespace VelsaTix
       {
         if (IsUserLoggedIn)
         {
-          _ = authManager.RefreshAuth();
+          authManager.RefreshAuth();
         }
       }
     }
@@ -110,7 +109,7 @@ namespace VelsaTix
               BarBackgroundColor = Color.Black,
               BarTextColor = Color.White,
             };
-            _ = MainPage.Navigation.PushAsync(new ReleaseInfo(pars["id"], MainPage));
+            _ = MainPage.Navigation.PushAsync(new ReleaseInfo(pars["id"]));
           }
           mainPage = MainPage;
         }

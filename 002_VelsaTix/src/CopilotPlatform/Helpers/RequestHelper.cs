@@ -7,7 +7,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using VelsaTix.Models;
 using VelsaTix.Pages;
-using Xamarin.Auth;
 using Xamarin.Forms;
 
 namespace VelsaTix.Helpers {

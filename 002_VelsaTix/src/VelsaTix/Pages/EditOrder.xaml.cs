@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using VelsaTix.Models;
 using VelsaTix.Helpers;
-using VelsaTix.Algorithms;
 
 using Xamarin.Forms;
 

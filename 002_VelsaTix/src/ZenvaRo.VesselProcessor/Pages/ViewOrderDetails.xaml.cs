@@ -10,8 +10,6 @@ using Plugin.Media;
 using Plugin.Media.Abstractions;
 using System.IO;
 using VelsaTix.Helpers;
-using VelsaTix.Behaviors;
-using Plugin.CurrentActivity;
 using Tesseract.Droid;
 using Tesseract;
 

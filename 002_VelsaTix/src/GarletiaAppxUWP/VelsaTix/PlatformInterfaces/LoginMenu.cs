@@ -340,7 +340,7 @@ namespace VelsaTix.Pages
                     CiOfflineReceipt image = ConfigManager.PersistOfflineImages[i];
                     if (image != null && image.CardKey != null && System.IO.File.Exists(image.Path))
                     {
-                        PResultBase responseS3 = await AmazonS3Helper.UploadFile(image.Name, image.Path);
+                        CiAmazonResponse responseS3 = await AmazonS3Helper.UploadFile(image.Name, image.Path);
                         if (responseS3.Valid)
                         {
                             var cardKey = image.CardKey;

@@ -82,7 +82,7 @@ namespace VelsaTix.Pages
             var i = 0;
             if (ConfigManager.Online)
             {
-                PResultReleaseCount response = await GetReleaseCount(this, App.User.Key);
+                PResultCount response = await GetReleaseCount(this, App.User.Key);
                 i = response.Count;
             }
 

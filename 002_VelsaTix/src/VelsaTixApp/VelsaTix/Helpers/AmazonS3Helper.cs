@@ -9,7 +9,6 @@ using Amazon.S3;
 using Amazon.S3.Model;
 using Amazon.S3.Transfer;
 using VelsaTix.Models;
-using PCLCrypto;
 
 namespace VelsaTix.Helpers
 {

@@ -7,7 +7,6 @@ using Tesseract;
 using System.IO;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using PCLStorage;
 using Plugin.Media;
 using Plugin.Media.Abstractions;
 
@@ -16,7 +15,6 @@ using Plugin.Media.Abstractions;
 
 using Xamarin;
 using Android.Runtime;
-using Android.Util;
 using Android.Views;
 
 

@@ -1,0 +1,18 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+
+namespace VelsaTix.ViewModels
+{
+  // One group of a grouped ListView: its items and the Key the group header shows.
+  public class Grouping<K, T> : ObservableCollection<T>
+  {
+    public K Key { get; private set; }
+
+    public Grouping(K key, IEnumerable<T> items)
+    {
+      Key = key;
+      foreach (var item in items)
+        Items.Add(item);
+    }
+  }
+}

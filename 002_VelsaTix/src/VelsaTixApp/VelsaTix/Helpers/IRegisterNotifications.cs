@@ -1,0 +1,8 @@
+namespace VelsaTix.Helpers
+{
+    // Registers the device for push notifications (platform implementation via DependencyService).
+    public interface IRegisterNotifications
+    {
+        void RegisterDevice();
+    }
+}

@@ -1,0 +1,9 @@
+namespace VelsaTix.Models
+{
+    public enum SortType
+    {
+        Date,
+        Location,
+        CurrentLocation
+    }
+}

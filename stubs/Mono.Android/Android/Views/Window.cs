@@ -1,0 +1,15 @@
+// Stand-in for Mono.Android: Android.Views.Window and its flags (nothing draws: the flags are only kept).
+using System;
+
+namespace Android.Views
+{
+	[Flags]
+	public enum WindowManagerFlags { Fullscreen = 0x400 }
+
+	public class Window : Java.Lang.Object
+	{
+		public WindowManagerFlags Flags { get; private set; }
+
+		public void AddFlags (WindowManagerFlags flags) { Flags |= flags; }
+	}
+}

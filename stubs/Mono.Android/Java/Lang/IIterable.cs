@@ -1,0 +1,11 @@
+// Stand-in for Mono.Android: Java.Lang.IIterable, the peer interface of java.lang.Iterable.
+using Android.Runtime;
+
+namespace Java.Lang
+{
+	[Register ("java/lang/Iterable", "", "")]
+	public interface IIterable : IJavaObject
+	{
+		Java.Util.IIterator Iterator ();
+	}
+}

@@ -1,0 +1,40 @@
+// Stand-in for DeviceMotion.Plugin: the abstractions the app's MotionHelper calls.
+using System;
+
+namespace DeviceMotion.Plugin.Abstractions
+{
+	public enum MotionSensorType { Accelerometer, Gyroscope, Magnetometer, Compass }
+
+	public enum MotionSensorDelay { Fastest = 0, Game = 20, Ui = 60, Default = 200 }
+
+	public interface IDeviceMotion
+	{
+		event EventHandler<SensorValueChangedEventArgs> SensorValueChanged;
+		void Start (MotionSensorType sensorType, MotionSensorDelay interval);
+		void Stop (MotionSensorType sensorType);
+		bool IsActive (MotionSensorType sensorType);
+	}
+
+	public abstract class MotionValue
+	{
+	}
+
+	public class MotionVector : MotionValue
+	{
+		public double X { get; set; }
+		public double Y { get; set; }
+		public double Z { get; set; }
+	}
+
+	public class SensorValueChangedEventArgs : EventArgs
+	{
+		public SensorValueChangedEventArgs (MotionSensorType sensorType, MotionValue value)
+		{
+			SensorType = sensorType;
+			Value = value;
+		}
+
+		public MotionSensorType SensorType { get; }
+		public MotionValue Value { get; }
+	}
+}
