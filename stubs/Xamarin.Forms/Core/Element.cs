@@ -125,7 +125,7 @@ namespace Xamarin.Forms
 	}
 
 	// The children lists of layouts, gesture recognizers, toolbar items: adding one sets its parent and context.
-	public sealed class ElementCollection<T> : Collection<T>
+	sealed class ElementCollection<T> : Collection<T>
 	{
 		readonly Element owner;
 

@@ -8,16 +8,12 @@ namespace Xamarin.Forms
 {
 	public class Application : Element
 	{
-		static Application current;
 		Page mainPage;
 		bool started, sleeping;
 
-		public Application () { current = this; }
+		public Application () { Current = this; }
 
-		public static Application Current {
-			get => current;
-			set => current = value;
-		}
+		public static Application Current { get; set; }
 
 		// A new main page appears once the code that set it is done (what it pushes meanwhile is what shows).
 		public Page MainPage {
