@@ -51,13 +51,6 @@ namespace com.googlecode.tesseract.android
 		[DllImport (Lib)] public static extern int TessResultRendererBeginDocument (IntPtr renderer, string title);
 		[DllImport (Lib)] public static extern int TessResultRendererEndDocument (IntPtr renderer);
 
-		[DllImport (Lib)] public static extern void TessResultIteratorDelete (IntPtr iterator);
-		[DllImport (Lib)] public static extern IntPtr TessResultIteratorGetPageIterator (IntPtr iterator);
-		[DllImport (Lib)] public static extern int TessResultIteratorNext (IntPtr iterator, int level);
-		[DllImport (Lib)] public static extern IntPtr TessResultIteratorGetUTF8Text (IntPtr iterator, int level);
-		[DllImport (Lib)] public static extern float TessResultIteratorConfidence (IntPtr iterator, int level);
-		[DllImport (Lib)] public static extern void TessPageIteratorBegin (IntPtr iterator);
-
 		// A text tesseract made (UTF-8), freed after reading.
 		public static string TakeText (IntPtr text)
 		{
@@ -90,7 +83,6 @@ namespace com.googlecode.leptonica.android
 		[DllImport (Lib)] public static extern int pixWriteMemJpeg (out IntPtr data, out UIntPtr size, IntPtr pix, int quality, int progressive);
 		[DllImport (Lib)] public static extern void lept_free (IntPtr ptr);
 
-		[DllImport (Lib)] public static extern IntPtr boxCreate (int x, int y, int w, int h);
 		[DllImport (Lib)] public static extern IntPtr boxClone (IntPtr box);
 		[DllImport (Lib)] public static extern void boxDestroy (ref IntPtr box);
 		[DllImport (Lib)] public static extern int boxGetGeometry (IntPtr box, out int x, out int y, out int w, out int h);
@@ -120,6 +112,6 @@ namespace com.googlecode.leptonica.android
 
 		// The Pix a leptonica function made; none means it failed (Java's RuntimeException).
 		public static Pix Made (IntPtr pix, string what)
-			=> pix != IntPtr.Zero ? new Pix ((long) pix) : throw new InvalidOperationException ("Failed to natively " + what);
+			=> pix != IntPtr.Zero ? new Pix (pix) : throw new InvalidOperationException ("Failed to natively " + what);
 	}
 }

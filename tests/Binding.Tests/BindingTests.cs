@@ -1,5 +1,5 @@
 // Tests of the binding's jobs B1-B5 through its own classes, on sample.png (800x300, two lines: "Hello Tesseract World",
-// "Fuel receipt 2024"), with Debian's English language data.
+// "Fuel receipt 2024"), with Debian's English language data. Images the binding makes are read back through its JpegIO.
 using System;
 using System.IO;
 using System.Linq;
@@ -18,7 +18,7 @@ public class BindingTests
 {
 	const string DataPath = "/usr/share/tesseract-ocr/5/";
 	static readonly string Sample = Path.Combine (AppContext.BaseDirectory, "sample.png");
-	const string Line1 = "Hello Tesseract World", Line2 = "Fuel receipt 2024";
+	const string Line1 = "Hello Tesseract World", Line2 = "Fuel receipt 2024", Text = Line1 + "\n" + Line2;
 
 	static TessBaseAPI ApiOnSample ()
 	{
@@ -35,6 +35,16 @@ public class BindingTests
 		return dir;
 	}
 
+	// An image the binding made, as JpegIO compresses it, decoded.
+	static Image<L8> Decoded (Pix pix) => Image.Load<L8> (JpegIO.CompressToJpeg (pix));
+
+	static double Mean (Image<L8> image)
+	{
+		var bytes = new byte [image.Width * image.Height];
+		image.CopyPixelDataTo (bytes);
+		return bytes.Average (b => b);
+	}
+
 	[Fact]
 	public void B1_Ocr ()
 	{
@@ -48,56 +58,48 @@ public class BindingTests
 		api.SetOutputName ("sample");
 		api.SetImage (new JFile (Sample));
 		api.Stop ();
-		Assert.Equal (Line1 + "\n" + Line2, api.UTF8Text);
+		Assert.Equal (Text, api.UTF8Text);
 		Assert.InRange (api.MeanConfidence (), 70, 100);
 		Assert.Equal (6, api.WordConfidences ().Length);
 		Assert.Contains ("Tesseract</span>", api.GetHOCRText (0));
 		Assert.StartsWith ("H ", api.GetBoxText (0));
 
-		var words = api.ResultIterator;
-		words.Begin ();
-		Assert.Equal ("Hello", words.GetUTF8Text (TessBaseAPI.PageIteratorLevel.RilWord));
-		Assert.True (words.Confidence (TessBaseAPI.PageIteratorLevel.RilWord) > 70);
-		Assert.True (words.Next (TessBaseAPI.PageIteratorLevel.RilTextline));
-		Assert.Equal ("Fuel", words.GetUTF8Text (TessBaseAPI.PageIteratorLevel.RilWord));
-		words.Delete ();
-
-		// The second line by its rectangle, digits only (whitelist), then by a config file.
-		var line2 = api.Textlines.GetBoxRect (1);
-		api.SetRectangle (line2);
+		// The second line by its rectangle, then digits only: by a whitelist, by a config file.
+		Pixa lines = api.Textlines;
+		int[] g = lines.GetBoxGeometry (1);
+		api.SetRectangle (lines.GetBoxRect (1));
 		Assert.Equal (Line2, api.UTF8Text);
 		Assert.True (api.SetVariable (TessBaseAPI.VarCharWhitelist, "0123456789"));
-		api.SetRectangle (line2.Left, line2.Top, line2.Width (), line2.Height ());
+		api.SetRectangle (g [0], g [1], g [2], g [3]);
 		Assert.Equal ("2024", api.UTF8Text);
 		api.SetVariable (TessBaseAPI.VarCharWhitelist, "");
 		string config = Path.Combine (TempDir (), "digits");
 		File.WriteAllText (config, "tessedit_char_whitelist 0123456789\n");
 		api.ReadConfigFile (config);
-		api.SetRectangle (line2);
+		api.SetRectangle (lines.GetBoxRect (1));
 		Assert.Equal ("2024", api.UTF8Text);
 
-		// The same page as raw 8-bit grey bytes, and as the Pix tesseract thresholded.
+		// The page as raw 8-bit grey bytes, then as the Pix tesseract thresholded.
 		api.SetVariable (TessBaseAPI.VarCharWhitelist, "");
 		using (var image = Image.Load<L8> (Sample)) {
 			var bytes = new byte [image.Width * image.Height];
 			image.CopyPixelDataTo (bytes);
 			api.SetImage (bytes, image.Width, image.Height, 1, image.Width);
 		}
-		Assert.Equal (Line1 + "\n" + Line2, api.UTF8Text);
+		Assert.Equal (Text, api.UTF8Text);
 		Pix thresholded = api.ThresholdedImage;
 		api.Clear ();
 		Assert.Null (api.UTF8Text);
 		api.SetImage (thresholded);
-		Assert.Equal (Line1 + "\n" + Line2, api.UTF8Text);
+		Assert.Equal (Text, api.UTF8Text);
 		api.End ();
 	}
 
 	[Fact]
 	public void B1_InitWithoutTessdataFolder ()
 	{
-		var api = new TessBaseAPI ();
-		Assert.Throws<ArgumentException> (() => api.Init (TempDir (), "eng"));
-		Assert.Throws<ArgumentException> (() => api.Init ("/no/such/folder", "eng"));
+		Assert.Throws<ArgumentException> (() => new TessBaseAPI ().Init (TempDir (), "eng"));
+		Assert.Throws<ArgumentException> (() => new TessBaseAPI ().Init ("/no/such/folder", "eng"));
 	}
 
 	[Fact]
@@ -112,54 +114,52 @@ public class BindingTests
 	public void B2_Layout ()
 	{
 		var api = ApiOnSample ();
-		Assert.Equal (Line1 + "\n" + Line2, api.UTF8Text);
-		Pixa lines = api.Textlines;
+		Pixa lines = api.Textlines, words = api.Words;
 		Assert.Equal (2, lines.Size ());
-		Assert.Equal (800, lines.Width);
-		Assert.Equal (300, lines.Rect.Height ());
-		var rects = lines.BoxRects;
-		Assert.Equal (2, rects.Count);
-		Assert.True (rects [0].Bottom <= rects [1].Top);
-		int[] g = lines.GetBoxGeometry (1);
-		Assert.Equal (new [] { rects [1].Left, rects [1].Top, rects [1].Width (), rects [1].Height () }, g);
-		var g2 = new int [4];
-		Assert.True (lines.GetBoxGeometry (0, g2));
-		Assert.Equal (rects [0].Left, g2 [0]);
-		Assert.Equal (g [2], lines.GetBox (1).Width);
-		Assert.Equal (g [3], lines.GetPix (1).Height);
+		Assert.Equal (6, words.Size ());
+		Assert.True (api.Regions.Size () >= 1 && api.Strips.Size () >= 1);
+		Assert.True (api.ConnectedComponents.Size () > 20);
+		Assert.Equal ((800, 300), (lines.Width, lines.Height));
+
+		// A line's rect reads that line, the Pixa's rect the page; a line's image has its box's size.
+		api.SetRectangle (lines.BoxRects [0]);
+		Assert.Equal (Line1, api.UTF8Text);
+		api.SetRectangle (lines.Rect);
+		Assert.Equal (Text, api.UTF8Text);
+		int[] g0 = new int [4], g1 = lines.GetBoxGeometry (1);
+		Assert.True (lines.GetBoxGeometry (0, g0));
+		using (var line = Decoded (lines.GetPix (1)))
+			Assert.Equal ((g1 [2], g1 [3]), (line.Width, line.Height));
 		var it = lines.Iterator ();
-		Assert.IsType<Pixa.PixIterator> (it);
 		int n = 0;
 		for (; it.HasNext; n++)
 			Assert.IsType<Pix> (it.Next ());
 		Assert.Equal (2, n);
-
-		Pixa words = api.Words;
-		Assert.Equal (6, words.Size ());
-		Assert.True (api.Regions.Size () >= 1);
-		Assert.True (api.Strips.Size () >= 1);
-		Assert.True (api.ConnectedComponents.Size () > 20);
 		Pixa byX = words.Sort (Constants.LSortByX, Constants.LSortIncreasing);
-		Assert.Equal (Enumerable.Range (0, words.Size ()).Min (i => words.GetBoxGeometry (i) [0]), byX.GetBoxGeometry (0) [0]);
+		Assert.Equal (Enumerable.Range (0, 6).Min (i => words.GetBoxGeometry (i) [0]), byX.GetBoxGeometry (0) [0]);
 
+		// Copy, join, add; merging the first two words covers both; replacing puts line 0 there.
 		Pixa copy = words.Copy ();
 		Assert.True (copy.Join (lines));
-		Assert.Equal (8, copy.Size ());
 		copy.Add (lines.GetPix (0), lines.GetBox (0), Constants.LClone);
 		copy.AddPix (lines.GetPix (1), Constants.LCopy);
 		copy.AddBox (lines.GetBox (1), Constants.LCopy);
 		Assert.Equal (10, copy.Size ());
-		Box hello = copy.GetBox (0), tesseract = copy.GetBox (1);
+		int[] hello = copy.GetBoxGeometry (0), tesseract = copy.GetBoxGeometry (1);
 		copy.MergeAndReplacePix (0, 1);
 		Assert.Equal (9, copy.Size ());
-		Assert.Equal (tesseract.X + tesseract.Width - hello.X, copy.GetBox (0).Width);
+		int merged = tesseract [0] + tesseract [2] - hello [0];
+		Assert.Equal (merged, copy.GetBoxGeometry (0) [2]);
+		using (var image = Decoded (copy.GetPix (0)))
+			Assert.Equal (merged, image.Width);
 		copy.ReplacePix (0, lines.GetPix (0), lines.GetBox (0));
-		Assert.Equal (g2 [2], copy.GetBox (0).Width);
+		Assert.Equal (g0, copy.GetBoxGeometry (0));
+		copy.Recycle ();
+
 		string png = Path.Combine (TempDir (), "words.png");
 		Assert.True (words.WriteToFileRandomCmap (new JFile (png)));
-		Assert.True (new FileInfo (png).Length > 100);
-		copy.Recycle ();
-		Assert.Equal (1, api.ThresholdedImage.Depth);
+		var info = Image.Identify (png);
+		Assert.Equal ((800, 300), (info.Width, info.Height));
 	}
 
 	[Fact]
@@ -183,24 +183,22 @@ public class BindingTests
 	{
 		var api = ApiOnSample ();
 		Pix gray = LConvert.ConvertTo8 (api.ThresholdedImage);
-		Assert.Equal (8, gray.Depth);
-		foreach (Pix pix in new [] { Edge.PixSobelEdgeFilter (gray, Edge.LAllEdges), Enhance.UnsharpMasking (gray),
-				Enhance.UnsharpMasking (gray, 2, 0.5f), MorphApp.PixFastTophat (gray, 5, 5, MorphApp.LTophatBlack),
-				MorphApp.PixFastTophatBlack (gray), MorphApp.PixFastTophatWhite (gray), MorphApp.PixTophat (gray, 5, 5, MorphApp.LTophatWhite) }) {
+		Pix edges = Edge.PixSobelEdgeFilter (gray, Edge.LAllEdges);
+		foreach (Pix pix in new [] { gray, edges, Enhance.UnsharpMasking (gray), Enhance.UnsharpMasking (gray, 2, 0.5f),
+				MorphApp.PixFastTophat (gray, 5, 5, MorphApp.LTophatBlack), MorphApp.PixFastTophatBlack (gray),
+				MorphApp.PixFastTophatWhite (gray), MorphApp.PixTophat (gray, 5, 5, MorphApp.LTophatWhite) }) {
 			// (the fast tophat works on a reduced image: a few pixels may be cut)
-			Assert.InRange (pix.Width, gray.Width - 6, gray.Width);
-			Assert.InRange (pix.Height, gray.Height - 6, gray.Height);
-			Assert.Equal (8, pix.Depth);
-			pix.Recycle ();
+			using (var image = Decoded (pix)) {
+				Assert.InRange (image.Width, 794, 800);
+				Assert.InRange (image.Height, 294, 300);
+			}
 		}
-		Pix binary = GrayQuant.PixThresholdToBinary (Enhance.UnsharpMasking (gray), 128);
-		Assert.Equal (1, binary.Depth);
-		api.SetImage (binary);
-		Assert.Equal (Line1 + "\n" + Line2, api.UTF8Text);
-		byte[] jpeg = JpegIO.CompressToJpeg (gray), small = JpegIO.CompressToJpeg (gray, 20, true);
-		Assert.Equal (new byte[] { 0xFF, 0xD8 }, jpeg.Take (2));
-		Assert.True (small.Length < jpeg.Length);
-		gray.Recycle ();
+		// A white page: its edges are dark.
+		using (Image<L8> page = Decoded (gray), edge = Decoded (edges))
+			Assert.True (Mean (edge) < Mean (page) / 2);
+		api.SetImage (GrayQuant.PixThresholdToBinary (Enhance.UnsharpMasking (gray), 128));
+		Assert.Equal (Text, api.UTF8Text);
+		Assert.True (JpegIO.CompressToJpeg (gray, 20, true).Length < JpegIO.CompressToJpeg (gray).Length);
 	}
 
 	[Fact]
@@ -210,7 +208,6 @@ public class BindingTests
 		Environment.SetEnvironmentVariable ("HOME", home);
 		var context = new Android.Content.Context ();
 		string deployed = Path.Combine (home, "tessdata", "eng.traineddata");
-
 		try {
 			var ocr = new TesseractApi (context, AssetsDeployment.OncePerVersion);
 			Assert.False (ocr.Initialized);

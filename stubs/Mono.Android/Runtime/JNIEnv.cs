@@ -2,7 +2,7 @@
 // the Java ones ("a/b/C$D" is the C# type a.b.C+D: tess-two's com.googlecode..., this assembly's java.io.File,
 // java.util.ArrayList, android.graphics.Rect...; java/lang/String is System.String, Java arrays are C# arrays).
 // A handle (local or global reference) is an IntPtr into a table of those objects, counted per object; a class handle
-// holds the System.Type. Method and field IDs index a table of the reflected members, found by Java name and signature.
+// holds the System.Type. Method IDs index a table of the reflected methods, found by Java name and signature.
 // Nothing is garbage-collected across the boundary: a peer keeps its Java object until the peer is disposed.
 using System;
 using System.Collections.Generic;
@@ -19,16 +19,12 @@ namespace Android.Runtime
 	{
 		[FieldOffset (0)] internal byte z;
 		[FieldOffset (0)] internal int i;
-		[FieldOffset (0)] internal long j;
 		[FieldOffset (0)] internal float f;
-		[FieldOffset (0)] internal double d;
 		[FieldOffset (0)] internal IntPtr l;
 
 		public JValue (bool value) : this () { z = value ? (byte) 1 : (byte) 0; }
 		public JValue (int value) : this () { i = value; }
-		public JValue (long value) : this () { j = value; }
 		public JValue (float value) : this () { f = value; }
-		public JValue (double value) : this () { d = value; }
 		public JValue (IntPtr value) : this () { l = value; }
 		public JValue (IJavaObject value) : this () { l = value == null ? IntPtr.Zero : value.Handle; }
 	}
@@ -36,7 +32,7 @@ namespace Android.Runtime
 	public static class JNIEnv
 	{
 		sealed class Ref { public object Target; public int Count; }
-		sealed class Member { public MemberInfo Info; public Type[] Params; }
+		sealed class Member { public MethodBase Info; public Type[] Params; }
 
 		static readonly object gate = new object ();
 		static readonly Dictionary<IntPtr, Ref> refs = new Dictionary<IntPtr, Ref> ();
@@ -142,9 +138,6 @@ namespace Android.Runtime
 				foreach (Type candidate in RegisteredTypes (name))
 					if (!candidate.IsInterface && !candidate.IsAbstract && wanted.IsAssignableFrom (candidate))
 						return candidate;
-				Type looked = Java.Interop.TypeManager.Lookup (name);
-				if (looked != null && wanted.IsAssignableFrom (looked))
-					return looked;
 			}
 			if (!wanted.IsInterface && !wanted.IsAbstract)
 				return wanted;
@@ -201,8 +194,6 @@ namespace Android.Runtime
 				return typeof (string);
 			if (jniName == "java/lang/Object")
 				return typeof (object);
-			if (jniName.StartsWith ("["))
-				return ParseType (jniName, 0, out _);
 			string name = jniName.Replace ('/', '.').Replace ('$', '+');
 			foreach (Assembly asm in AppDomain.CurrentDomain.GetAssemblies ()) {
 				Type t = asm.IsDynamic ? null : asm.GetType (name);
@@ -241,13 +232,8 @@ namespace Android.Runtime
 			switch (c) {
 			case 'Z': return typeof (bool);
 			case 'B': return typeof (byte);
-			case 'C': return typeof (char);
-			case 'S': return typeof (short);
 			case 'I': return typeof (int);
-			case 'J': return typeof (long);
 			case 'F': return typeof (float);
-			case 'D': return typeof (double);
-			case 'V': return typeof (void);
 			case '[': return ParseType (sig, i, out next).MakeArrayType ();
 			case 'L':
 				int end = sig.IndexOf (';', i);
@@ -266,21 +252,19 @@ namespace Android.Runtime
 			return list.ToArray ();
 		}
 
-		static IntPtr MemberId (IntPtr jclass, string name, string sig, bool isStatic, bool field)
+		static IntPtr MemberId (IntPtr jclass, string name, string sig, bool isStatic)
 		{
 			var type = (Type) Peek (jclass);
-			string key = $"{type.AssemblyQualifiedName}|{name}|{sig}|{isStatic}|{field}";
+			string key = $"{type.AssemblyQualifiedName}|{name}|{sig}|{isStatic}";
 			lock (gate) {
 				if (memberIds.TryGetValue (key, out IntPtr id))
 					return id;
 			}
 			var flags = BindingFlags.Public | BindingFlags.NonPublic | (isStatic ? BindingFlags.Static : BindingFlags.Instance);
-			Type [] ps = field ? null : ParseParameters (sig);
-			MemberInfo info = field ? type.GetField (name, flags)
-				: name == "<init>" ? type.GetConstructor (flags, null, ps, null)
-				: type.GetMethod (name, flags, null, ps, null);
+			Type [] ps = ParseParameters (sig);
+			MethodBase info = name == "<init>" ? type.GetConstructor (flags, null, ps, null) : type.GetMethod (name, flags, null, ps, null);
 			if (info == null)
-				throw new InvalidOperationException ($"java.lang.{(field ? "NoSuchFieldError" : "NoSuchMethodError")}: {JavaName (type)}.{name}{sig}");
+				throw new InvalidOperationException ($"java.lang.NoSuchMethodError: {JavaName (type)}.{name}{sig}");
 			lock (gate) {
 				members.Add (new Member { Info = info, Params = ps });
 				var id = new IntPtr (members.Count);
@@ -294,9 +278,8 @@ namespace Android.Runtime
 			lock (gate) return members [(int) id - 1];
 		}
 
-		public static IntPtr GetMethodID (IntPtr kls, string name, string signature) => MemberId (kls, name, signature, false, false);
-		public static IntPtr GetStaticMethodID (IntPtr kls, string name, string signature) => MemberId (kls, name, signature, true, false);
-		public static IntPtr GetFieldID (IntPtr kls, string name, string signature) => MemberId (kls, name, signature, false, true);
+		public static IntPtr GetMethodID (IntPtr kls, string name, string signature) => MemberId (kls, name, signature, false);
+		public static IntPtr GetStaticMethodID (IntPtr kls, string name, string signature) => MemberId (kls, name, signature, true);
 
 		// ---- calls ----
 
@@ -307,12 +290,10 @@ namespace Android.Runtime
 			for (int k = 0; k < values.Length; k++) {
 				Type t = m.Params [k];
 				JValue v = args [k];
-				values [k] = t == typeof (bool) ? v.z != 0 : t == typeof (int) ? v.i : t == typeof (long) ? v.j
-					: t == typeof (float) ? v.f : t == typeof (double) ? v.d : t == typeof (byte) ? (byte) v.i
-					: t == typeof (short) ? (short) v.i : t == typeof (char) ? (char) v.i : Peek (v.l);
+				values [k] = t == typeof (bool) ? v.z != 0 : t == typeof (int) ? v.i : t == typeof (float) ? v.f : Peek (v.l);
 			}
 			try {
-				return m.Info is ConstructorInfo ctor ? ctor.Invoke (values) : ((MethodInfo) m.Info).Invoke (Peek (jobject), values);
+				return m.Info is ConstructorInfo ctor ? ctor.Invoke (values) : m.Info.Invoke (Peek (jobject), values);
 			} catch (TargetInvocationException e) {
 				ExceptionDispatchInfo.Capture (e.InnerException).Throw ();
 				throw;
@@ -329,10 +310,7 @@ namespace Android.Runtime
 		public static IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => NewRef (Invoke (jobject, jmethod, parms));
 		public static unsafe bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => (bool) Invoke (jobject, jmethod, parms);
 		public static bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => (bool) Invoke (jobject, jmethod, parms);
-		public static unsafe int CallIntMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => (int) Invoke (jobject, jmethod, parms);
 		public static int CallIntMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => (int) Invoke (jobject, jmethod, parms);
-		public static unsafe float CallFloatMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => (float) Invoke (jobject, jmethod, parms);
-		public static unsafe long CallLongMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => (long) Invoke (jobject, jmethod, parms);
 		public static long CallLongMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => (long) Invoke (jobject, jmethod, parms);
 		public static unsafe void CallVoidMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => Invoke (jobject, jmethod, parms);
 		public static void CallVoidMethod (IntPtr jobject, IntPtr jmethod, params JValue [] parms) => Invoke (jobject, jmethod, parms);
@@ -343,19 +321,12 @@ namespace Android.Runtime
 		public static IntPtr CallNonvirtualObjectMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) => CallObjectMethod (jobject, jmethod, parms);
 		public static unsafe bool CallNonvirtualBooleanMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) => CallBooleanMethod (jobject, jmethod, parms);
 		public static bool CallNonvirtualBooleanMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) => CallBooleanMethod (jobject, jmethod, parms);
-		public static unsafe int CallNonvirtualIntMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) => CallIntMethod (jobject, jmethod, parms);
 		public static int CallNonvirtualIntMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) => CallIntMethod (jobject, jmethod, parms);
-		public static unsafe float CallNonvirtualFloatMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) => CallFloatMethod (jobject, jmethod, parms);
-		public static unsafe long CallNonvirtualLongMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) => CallLongMethod (jobject, jmethod, parms);
 		public static long CallNonvirtualLongMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) => CallLongMethod (jobject, jmethod, parms);
 		public static unsafe void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms) => CallVoidMethod (jobject, jmethod, parms);
 		public static void CallNonvirtualVoidMethod (IntPtr jobject, IntPtr jclass, IntPtr jmethod, params JValue [] parms) => CallVoidMethod (jobject, jmethod, parms);
 
 		public static unsafe IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) => NewRef (Invoke (IntPtr.Zero, jmethod, parms));
-		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, params JValue [] parms) => NewRef (Invoke (IntPtr.Zero, jmethod, parms));
-
-		public static int GetIntField (IntPtr jobject, IntPtr jfieldID) => (int) ((FieldInfo) GetMember (jfieldID).Info).GetValue (Peek (jobject));
-		public static void SetField (IntPtr jobject, IntPtr jfieldID, int val) => ((FieldInfo) GetMember (jfieldID).Info).SetValue (Peek (jobject), val);
 
 		// ---- object creation: Start runs the Java constructor, Finish has nothing left to do ----
 
@@ -399,15 +370,8 @@ namespace Android.Runtime
 
 		public static string GetString (IntPtr value, JniHandleOwnership transfer) => (string) FromJava (value, transfer, typeof (string));
 
-		// A Java array is a copy: elements that are peers become their Java objects.
-		public static IntPtr NewArray<T> (T [] array)
-		{
-			if (array == null)
-				return IntPtr.Zero;
-			if (!typeof (IJavaObject).IsAssignableFrom (typeof (T)))
-				return NewRef (array.Clone ());
-			return NewRef (array.Select (e => e == null ? null : Peek (((IJavaObject) e).Handle)).ToArray ());
-		}
+		// A Java array (here of ints or bytes, all the binding passes) is a copy.
+		public static IntPtr NewArray<T> (T [] array) => array == null ? IntPtr.Zero : NewRef (array.Clone ());
 
 		public static Array GetArray (IntPtr array_ptr, JniHandleOwnership transfer, Type element_type)
 		{
@@ -415,32 +379,13 @@ namespace Android.Runtime
 			if (source == null)
 				return null;
 			Array result = Array.CreateInstance (element_type, source.Length);
-			CopyArray (source, result);
+			Array.Copy (source, result, source.Length);
 			if (transfer == JniHandleOwnership.TransferLocalRef)
 				DeleteLocalRef (array_ptr);
 			return result;
 		}
 
-		public static void CopyArray (IntPtr src, Array dest) => CopyArray ((Array) Peek (src), dest);
-
-		public static void CopyArray (Array src, IntPtr dest)
-		{
-			var target = (Array) Peek (dest);
-			for (int k = 0; k < src.Length; k++) {
-				object e = src.GetValue (k);
-				target.SetValue (e is IJavaObject peer ? Peek (peer.Handle) : e, k);
-			}
-		}
-
-		static void CopyArray (Array source, Array dest)
-		{
-			Type element = dest.GetType ().GetElementType ();
-			if (!typeof (IJavaObject).IsAssignableFrom (element)) {
-				Array.Copy (source, dest, source.Length);
-				return;
-			}
-			for (int k = 0; k < source.Length; k++)
-				dest.SetValue (GetPeer (NewRef (source.GetValue (k)), JniHandleOwnership.TransferLocalRef, element), k);
-		}
+		public static void CopyArray (IntPtr src, Array dest) => Array.Copy ((Array) Peek (src), dest, dest.Length);
+		public static void CopyArray (Array src, IntPtr dest) => Array.Copy (src, (Array) Peek (dest), src.Length);
 	}
 }

@@ -4,7 +4,7 @@ using System;
 namespace Android.Runtime
 {
 	// DoNotRegister (a flag): the peer made with it is not entered as the Java object's peer.
-	public enum JniHandleOwnership { DoNotTransfer = 0, TransferLocalRef = 1, TransferGlobalRef = 2, DoNotRegister = 0x10 }
+	public enum JniHandleOwnership { DoNotTransfer = 0, TransferLocalRef = 1, DoNotRegister = 0x10 }
 
 	// A C# peer of a Java-side object: Handle is its reference in JNIEnv's handle table.
 	public interface IJavaObject : IDisposable
@@ -16,12 +16,9 @@ namespace Android.Runtime
 	public sealed class RegisterAttribute : Attribute
 	{
 		public RegisterAttribute (string name) { Name = name; }
-		public RegisterAttribute (string name, string signature, string connector) : this (name) { Signature = signature; Connector = connector; }
+		public RegisterAttribute (string name, string signature, string connector) : this (name) { }
 		public string Name { get; }
-		public string Signature { get; set; }
-		public string Connector { get; set; }
 		public bool DoNotGenerateAcw { get; set; }
-		public int ApiSince { get; set; }
 	}
 
 	[AttributeUsage (AttributeTargets.Parameter | AttributeTargets.ReturnValue)]

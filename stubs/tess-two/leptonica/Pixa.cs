@@ -11,9 +11,9 @@ namespace com.googlecode.leptonica.android
 		IntPtr native;
 		readonly int width, height;
 
-		public Pixa (long nativePixa, int width, int height)
+		internal Pixa (IntPtr native, int width, int height)
 		{
-			native = (IntPtr) nativePixa;
+			this.native = native;
 			this.width = width;
 			this.height = height;
 		}
@@ -40,18 +40,18 @@ namespace com.googlecode.leptonica.android
 		public void addPix (Pix pix, int mode) => Lept.pixaAddPix (Native, pix.Native, Access (mode));
 		public void addBox (Box box, int mode) => Lept.pixaAddBox (Native, box.Native, Access (mode));
 
-		public Pixa copy () => new Pixa ((long) Lept.pixaCopy (Native, L_COPY), width, height);
+		public Pixa copy () => new Pixa (Lept.pixaCopy (Native, L_COPY), width, height);
 
 		public Pix getPix (int index)
 		{
 			IntPtr pix = Lept.pixaGetPix (Native, index, L_CLONE);
-			return pix == IntPtr.Zero ? null : new Pix ((long) pix);
+			return pix == IntPtr.Zero ? null : new Pix (pix);
 		}
 
 		public Box getBox (int index)
 		{
 			IntPtr box = Lept.pixaGetBox (Native, index, L_CLONE);
-			return box == IntPtr.Zero ? null : new Box ((long) box);
+			return box == IntPtr.Zero ? null : new Box (box);
 		}
 
 		public int [] getBoxGeometry (int index)
@@ -84,25 +84,32 @@ namespace com.googlecode.leptonica.android
 		public Pixa sort (int field, int order)
 		{
 			IntPtr sorted = Lept.pixaSort (Native, field == 3 ? 1 : field == 4 ? 2 : field, order, IntPtr.Zero, L_CLONE);
-			return sorted == IntPtr.Zero ? null : new Pixa ((long) sorted, width, height);
+			return sorted == IntPtr.Zero ? null : new Pixa (sorted, width, height);
 		}
 
 		// Replaces image index with one covering it and image index2 (both painted in), and removes index2.
 		public void mergeAndReplacePix (int index, int index2)
 		{
-			Pix a = getPix (index), b = getPix (index2);
-			Box boxA = getBox (index), boxB = getBox (index2);
+			IntPtr a = Lept.pixaGetPix (Native, index, L_CLONE), b = Lept.pixaGetPix (Native, index2, L_CLONE);
+			IntPtr boxA = Lept.pixaGetBox (Native, index, L_CLONE), boxB = Lept.pixaGetBox (Native, index2, L_CLONE);
 			try {
-				IntPtr box = Lept.boxBoundingRegion (boxA.Native, boxB.Native);
+				IntPtr box = Lept.boxBoundingRegion (boxA, boxB);
 				Lept.boxGetGeometry (box, out int x, out int y, out int w, out int h);
-				IntPtr pix = Lept.pixCreate (w, h, Math.Max (a.getDepth (), b.getDepth ()));
-				Lept.pixRasterop (pix, boxA.getX () - x, boxA.getY () - y, boxA.getWidth (), boxA.getHeight (), PIX_PAINT, a.Native, 0, 0);
-				Lept.pixRasterop (pix, boxB.getX () - x, boxB.getY () - y, boxB.getWidth (), boxB.getHeight (), PIX_PAINT, b.Native, 0, 0);
+				IntPtr pix = Lept.pixCreate (w, h, Math.Max (Lept.pixGetDepth (a), Lept.pixGetDepth (b)));
+				Paint (pix, x, y, a, boxA);
+				Paint (pix, x, y, b, boxB);
 				Lept.pixaReplacePix (Native, index, pix, box);
 				Lept.pixaRemovePix (Native, index2);
 			} finally {
-				a.recycle (); b.recycle (); boxA.recycle (); boxB.recycle ();
+				Lept.pixDestroy (ref a); Lept.pixDestroy (ref b); Lept.boxDestroy (ref boxA); Lept.boxDestroy (ref boxB);
 			}
+		}
+
+		// Paints pix in at its box, in an image whose top left is (x, y).
+		static void Paint (IntPtr image, int x, int y, IntPtr pix, IntPtr box)
+		{
+			Lept.boxGetGeometry (box, out int bx, out int by, out int bw, out int bh);
+			Lept.pixRasterop (image, bx - x, by - y, bw, bh, PIX_PAINT, pix, 0, 0);
 		}
 
 		public void replacePix (int index, Pix pix, Box box)
@@ -127,9 +134,9 @@ namespace com.googlecode.leptonica.android
 				Lept.pixaDestroy (ref native);
 		}
 
-		public global::java.util.Iterator iterator () => new PixIterator (this);
+		public PixIterator iterator () => new PixIterator (this);
 
-		public class PixIterator : global::java.util.Iterator
+		public class PixIterator
 		{
 			readonly Pixa pixa;
 			int index;
@@ -139,8 +146,6 @@ namespace com.googlecode.leptonica.android
 			public bool hasNext () => index < pixa.size ();
 			public Pix next () => pixa.getPix (index++);
 			public void remove () => throw new NotSupportedException ();
-
-			object global::java.util.Iterator.next () => next ();
 		}
 	}
 }

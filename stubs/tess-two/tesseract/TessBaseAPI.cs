@@ -80,7 +80,7 @@ namespace com.googlecode.tesseract.android
 			try {
 				setImage (pix);
 			} finally {
-				pix.recycle ();
+				Lept.pixDestroy (ref pix.Native);
 			}
 		}
 
@@ -88,8 +88,8 @@ namespace com.googlecode.tesseract.android
 		{
 			Tess.TessBaseAPISetImage2 (api, image.Native);
 			recognized = false;
-			imageWidth = image.getWidth ();
-			imageHeight = image.getHeight ();
+			imageWidth = Lept.pixGetWidth (image.Native);
+			imageHeight = Lept.pixGetHeight (image.Native);
 		}
 
 		public void setImage (byte [] imagedata, int width, int height, int bpp, int bpl)
@@ -173,7 +173,7 @@ namespace com.googlecode.tesseract.android
 		public Pix getThresholdedImage ()
 		{
 			IntPtr pix = Tess.TessBaseAPIGetThresholdedImage (api);
-			return pix == IntPtr.Zero ? null : new Pix ((long) pix);
+			return pix == IntPtr.Zero ? null : new Pix (pix);
 		}
 
 		delegate IntPtr Layout (IntPtr api, out IntPtr pixa);
@@ -184,7 +184,7 @@ namespace com.googlecode.tesseract.android
 			IntPtr boxa = layout (api, out IntPtr pixa);
 			if (boxa != IntPtr.Zero)
 				Lept.boxaDestroy (ref boxa);
-			return pixa == IntPtr.Zero ? null : new Pixa ((long) pixa, imageWidth, imageHeight);
+			return pixa == IntPtr.Zero ? null : new Pixa (pixa, imageWidth, imageHeight);
 		}
 
 		public Pixa getRegions () => Components (Tess.TessBaseAPIGetRegions);
@@ -214,15 +214,11 @@ namespace com.googlecode.tesseract.android
 			void onProgressValues (ProgressValues progressValues);
 		}
 
+		// Made by tess-two's native side for a ProgressNotifier during a recognition; none is ever set here, so none is made.
 		public class ProgressValues
 		{
 			readonly int percent;
 			readonly global::android.graphics.Rect wordRect, textRect;
-
-			public ProgressValues (int percent, global::android.graphics.Rect wordRect, global::android.graphics.Rect textRect)
-			{
-				this.percent = percent; this.wordRect = wordRect; this.textRect = textRect;
-			}
 
 			public int getPercent () => percent;
 			public int getBoundingBoxLeft () => wordRect.left;

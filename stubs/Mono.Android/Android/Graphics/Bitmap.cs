@@ -1,5 +1,5 @@
 // Stand-in for Mono.Android: Android.Graphics.Bitmap, the peer of the Java-side android.graphics.Bitmap (also here:
-// ARGB_8888 pixels, as tess-two reads them).
+// ARGB_8888 pixels, as tess-two's setImage reads them; no Java-side code here makes one).
 using System;
 using Android.Runtime;
 
@@ -18,11 +18,6 @@ namespace android.graphics
 	{
 		readonly int width, height;
 		readonly int[] colors;
-
-		public Bitmap (int[] colors, int width, int height)
-		{
-			this.colors = (int[]) colors.Clone (); this.width = width; this.height = height;
-		}
 
 		public int getWidth () => width;
 		public int getHeight () => height;

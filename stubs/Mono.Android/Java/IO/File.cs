@@ -9,7 +9,7 @@ namespace Java.IO
 	{
 		static IntPtr java_class_handle;
 		static IntPtr class_ref => JNIEnv.FindClass ("java/io/File", ref java_class_handle);
-		static IntPtr id_ctor_Ljava_lang_String_, id_getAbsolutePath, id_exists;
+		static IntPtr id_ctor_Ljava_lang_String_;
 
 		protected File (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
@@ -26,21 +26,6 @@ namespace Java.IO
 				JNIEnv.DeleteLocalRef (native_pathname);
 			}
 		}
-
-		public string AbsolutePath {
-			get {
-				if (id_getAbsolutePath == IntPtr.Zero)
-					id_getAbsolutePath = JNIEnv.GetMethodID (class_ref, "getAbsolutePath", "()Ljava/lang/String;");
-				return JNIEnv.GetString (JNIEnv.CallObjectMethod (Handle, id_getAbsolutePath), JniHandleOwnership.TransferLocalRef);
-			}
-		}
-
-		public bool Exists ()
-		{
-			if (id_exists == IntPtr.Zero)
-				id_exists = JNIEnv.GetMethodID (class_ref, "exists", "()Z");
-			return JNIEnv.CallBooleanMethod (Handle, id_exists);
-		}
 	}
 }
 
@@ -50,10 +35,9 @@ namespace java.io
 	{
 		readonly string path;
 
-		public File (string pathname) { path = pathname ?? throw new ArgumentNullException (nameof (pathname)); }
+		public File (string pathname) { path = pathname; }
 
 		public string getAbsolutePath () => System.IO.Path.GetFullPath (path);
 		public bool exists () => System.IO.File.Exists (path) || System.IO.Directory.Exists (path);
-		public override string ToString () => path;
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android: Java.Lang.IIterable, the peer interface of java.lang.Iterable.
+// Stand-in for Mono.Android: Java.Lang.IIterable, the peer interface of java.lang.Iterable (tess-two's Pixa).
 using Android.Runtime;
 
 namespace Java.Lang
@@ -6,6 +6,5 @@ namespace Java.Lang
 	[Register ("java/lang/Iterable", "", "")]
 	public interface IIterable : IJavaObject
 	{
-		Java.Util.IIterator Iterator ();
 	}
 }

@@ -1,5 +1,4 @@
-// Stand-in for Mono.Android: Java.Util.IIterator (the peer interface of java.util.Iterator) and the Java-side
-// java.util.Iterator that Java classes (tess-two's Pixa$PixIterator) implement.
+// Stand-in for Mono.Android: Java.Util.IIterator, the peer interface of java.util.Iterator (tess-two's Pixa$PixIterator).
 using Android.Runtime;
 
 namespace Java.Util
@@ -9,16 +8,5 @@ namespace Java.Util
 	{
 		bool HasNext { get; }
 		Java.Lang.Object Next ();
-		void Remove ();
-	}
-}
-
-namespace java.util
-{
-	public interface Iterator
-	{
-		bool hasNext ();
-		object next ();
-		void remove ();
 	}
 }
