@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Android.Content;
 using DeviceMotion.Plugin;
@@ -44,13 +45,25 @@ namespace Host
 			});
 		}
 
-		// Starts, then runs each input line until quit, end of input or the app finishing.
+		// Lines that set the phone (fingerprint, photo, locate) before the first touch apply before the start;
+		// then it starts and runs each input line until quit, end of input or the app finishing.
 		public void RunAll ()
 		{
-			Start ();
 			string line;
-			while (!Finished && (line = input.ReadLine ()) != null)
+			while ((pending = input.ReadLine ()) != null && Regex.IsMatch (pending, @"^\s*(fingerprint|photo|locate)\b"))
+				Run (pending);
+			Start ();
+			while (!Finished && (line = NextLine ()) != null)
 				Run (line);
+		}
+
+		string pending;
+
+		string NextLine ()
+		{
+			var line = pending ?? input.ReadLine ();
+			pending = null;
+			return line;
 		}
 
 		// One touch, then the main loop runs until the app is idle.
@@ -71,7 +84,7 @@ namespace Host
 		Task<string> Answer (AlertRequest alert)
 		{
 			output.WriteLine (alert);
-			var answer = input.ReadLine ();
+			var answer = NextLine ();
 			quit |= answer == null;
 			return Task.FromResult (answer);
 		}
