@@ -102,7 +102,6 @@ namespace Host
 				switch (Usable (Find (args [0]), args [0])) {
 				case Entry entry: entry.Text = text; break;
 				case SearchBar bar: bar.Text = text; break;
-				case Picker picker: picker.SelectedIndex = picker.Items.IndexOf (text); break;
 				default: throw new TouchException (args [0] + " takes no text");
 				}
 				break;
@@ -123,7 +122,7 @@ namespace Host
 				var items = list.Items ();
 				if (!int.TryParse (Arg (1), out int index) || index < 0 || index >= items.Count)
 					throw new TouchException (args [0] + " has no item " + args [1]);
-				list.SendItemTapped (items [index].group, items [index].item);
+				list.SendItemTapped (items [index]);
 				break;
 			case "date":
 				var picker2 = Usable (Find (Arg (0)), args [0]) as DatePicker ?? throw new TouchException (args [0] + " is no date picker");
@@ -151,9 +150,9 @@ namespace Host
 				break;
 			case "rotate":
 				switch (Arg (0)) {
-				case "portrait": CrossDeviceMotion.HostAccelerate (0, 9.81, 0); break;
-				case "left": CrossDeviceMotion.HostAccelerate (9.81, 0, 0); break;
-				case "right": CrossDeviceMotion.HostAccelerate (-9.81, 0, 0); break;
+				case "portrait": CrossDeviceMotion.HostAccelerate (0, 9.81); break;
+				case "left": CrossDeviceMotion.HostAccelerate (9.81, 0); break;
+				case "right": CrossDeviceMotion.HostAccelerate (-9.81, 0); break;
 				default: throw new TouchException ("rotate portrait|left|right");
 				}
 				break;
@@ -214,7 +213,7 @@ namespace Host
 		static IList<Element> Children (Element element)
 		{
 			switch (element) {
-			case ListView list: return list.Items ().Select (i => list.MakeCell (i.item)).Select (c => c is ViewCell v ? v.View : (Element) c).ToList ();
+			case ListView list: return list.Items ().Select (list.MakeCell).Select (c => c is ViewCell v ? v.View : (Element) c).ToList ();
 			case Layout<View> layout: return layout.Children.Cast<Element> ().ToList ();
 			case ContentView view: return new Element [] { view.Content };
 			case ScrollView scroll: return new Element [] { scroll.Content };
@@ -297,7 +296,7 @@ namespace Host
 		static string RowText (Cell cell)
 		{
 			if (cell is TextCell t)
-				return t.Detail == null ? t.Text : t.Text + " | " + t.Detail;
+				return t.Text;
 			var texts = new List<string> ();
 			void Collect (Element e)
 			{
@@ -323,8 +322,6 @@ namespace Host
 			case SearchBar s: return Quote (s.Text);
 			case Image i: return i.Source == null ? "" : " " + i.Source;
 			case DatePicker d: return " " + d.Date.ToString ("yyyy-MM-dd", CultureInfo.InvariantCulture);
-			case Picker p: return p.SelectedIndex < 0 ? " -" : Quote (p.Items [p.SelectedIndex]);
-			case Switch s: return s.IsToggled ? " on" : " off";
 			case ActivityIndicator a: return a.IsRunning ? " running" : "";
 			case ListView list: return " " + list.Items ().Count + " items";
 			default: return element.XamlName != null ? "" : null;

@@ -52,7 +52,6 @@ namespace PilotService
 	public class Holder
 	{
 		public string Key { get; set; }
-		public string Name { get; set; }
 		public List<Udf> Udfs { get; set; } = new List<Udf>();
 	}
 

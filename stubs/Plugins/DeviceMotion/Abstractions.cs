@@ -3,15 +3,14 @@ using System;
 
 namespace DeviceMotion.Plugin.Abstractions
 {
-	public enum MotionSensorType { Accelerometer, Gyroscope, Magnetometer, Compass }
+	public enum MotionSensorType { Accelerometer }
 
-	public enum MotionSensorDelay { Fastest = 0, Game = 20, Ui = 60, Default = 200 }
+	public enum MotionSensorDelay { Ui = 60 }
 
 	public interface IDeviceMotion
 	{
 		event EventHandler<SensorValueChangedEventArgs> SensorValueChanged;
 		void Start (MotionSensorType sensorType, MotionSensorDelay interval);
-		void Stop (MotionSensorType sensorType);
 		bool IsActive (MotionSensorType sensorType);
 	}
 
@@ -23,7 +22,6 @@ namespace DeviceMotion.Plugin.Abstractions
 	{
 		public double X { get; set; }
 		public double Y { get; set; }
-		public double Z { get; set; }
 	}
 
 	public class SensorValueChangedEventArgs : EventArgs

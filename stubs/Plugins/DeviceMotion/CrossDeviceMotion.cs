@@ -11,11 +11,11 @@ namespace DeviceMotion.Plugin
 
 		public static IDeviceMotion Current => motion;
 
-		// Held upright: (0, 9.81, 0); turned left: (9.81, 0, 0); turned right: (-9.81, 0, 0).
-		public static void HostAccelerate (double x, double y, double z)
+		// Held upright: (0, 9.81); turned left: (9.81, 0); turned right: (-9.81, 0).
+		public static void HostAccelerate (double x, double y)
 		{
 			if (motion.IsActive (MotionSensorType.Accelerometer))
-				motion.Raise (new SensorValueChangedEventArgs (MotionSensorType.Accelerometer, new MotionVector { X = x, Y = y, Z = z }));
+				motion.Raise (new SensorValueChangedEventArgs (MotionSensorType.Accelerometer, new MotionVector { X = x, Y = y }));
 		}
 
 		class Motion : IDeviceMotion
@@ -25,7 +25,6 @@ namespace DeviceMotion.Plugin
 			public event EventHandler<SensorValueChangedEventArgs> SensorValueChanged;
 
 			public void Start (MotionSensorType sensorType, MotionSensorDelay interval) { active.Add (sensorType); }
-			public void Stop (MotionSensorType sensorType) { active.Remove (sensorType); }
 			public bool IsActive (MotionSensorType sensorType) => active.Contains (sensorType);
 
 			public void Raise (SensorValueChangedEventArgs e) { SensorValueChanged?.Invoke (this, e); }

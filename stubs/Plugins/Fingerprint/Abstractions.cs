@@ -11,20 +11,16 @@ namespace Plugin.Fingerprint.Abstractions
 
 	public enum FingerprintAvailability { Available, NoFingerprint }
 
-	public enum FingerprintAuthenticationResultStatus { Succeeded, Failed, NotAvailable }
-
 	public class FingerprintAuthenticationResult
 	{
-		public FingerprintAuthenticationResultStatus Status { get; set; }
 		public string ErrorMessage { get; set; }
-		public bool Authenticated => Status == FingerprintAuthenticationResultStatus.Succeeded;
+		public bool Authenticated { get; set; }
 	}
 
 	public class AuthenticationRequestConfiguration
 	{
-		public AuthenticationRequestConfiguration (string reason) { Reason = reason; }
+		public AuthenticationRequestConfiguration (string reason) { }
 
-		public string Reason { get; }
 		public string FallbackTitle { get; set; }
 	}
 }

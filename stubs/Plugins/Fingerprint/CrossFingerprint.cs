@@ -21,10 +21,10 @@ namespace Plugin.Fingerprint
 			public async Task<FingerprintAuthenticationResult> AuthenticateAsync (AuthenticationRequestConfiguration authRequestConfig)
 			{
 				if (await GetAvailabilityAsync () != FingerprintAvailability.Available)
-					return new FingerprintAuthenticationResult { Status = FingerprintAuthenticationResultStatus.NotAvailable, ErrorMessage = "No fingerprint is enrolled." };
+					return new FingerprintAuthenticationResult { ErrorMessage = "No fingerprint is enrolled." };
 				if (HostAnswer == "fail")
-					return new FingerprintAuthenticationResult { Status = FingerprintAuthenticationResultStatus.Failed, ErrorMessage = "Fingerprint not recognized." };
-				return new FingerprintAuthenticationResult { Status = FingerprintAuthenticationResultStatus.Succeeded };
+					return new FingerprintAuthenticationResult { ErrorMessage = "Fingerprint not recognized." };
+				return new FingerprintAuthenticationResult { Authenticated = true };
 			}
 		}
 	}

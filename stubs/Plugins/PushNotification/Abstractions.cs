@@ -1,9 +1,7 @@
 // Stand-in for PushNotification.Plugin: the abstractions the app calls and implements.
-using Newtonsoft.Json.Linq;
-
 namespace PushNotification.Plugin.Abstractions
 {
-	public enum DeviceType { Android, iOS, WindowsPhone, Windows }
+	public enum DeviceType { Android }
 
 	public interface IPushNotification
 	{
@@ -12,10 +10,6 @@ namespace PushNotification.Plugin.Abstractions
 
 	public interface IPushNotificationListener
 	{
-		void OnMessage (JObject values, DeviceType deviceType);
 		void OnRegistered (string token, DeviceType deviceType);
-		void OnUnregistered (DeviceType deviceType);
-		void OnError (string message, DeviceType deviceType);
-		bool ShouldShowNotification ();
 	}
 }

@@ -22,8 +22,6 @@ namespace PushNotification.Plugin
 		{
 			public void Register ()
 			{
-				if (listener == null)
-					throw new InvalidOperationException ("CrossPushNotification.Initialize must be called first.");
 				HostToken = Guid.NewGuid ().ToString ();
 				listener.OnRegistered (HostToken, DeviceType.Android);
 			}

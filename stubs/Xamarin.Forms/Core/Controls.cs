@@ -1,6 +1,5 @@
-// Stand-in for Xamarin.Forms: the controls (Label, Entry, Button, Image, SearchBar, DatePicker, Picker, Switch, ActivityIndicator, BoxView) and TapGestureRecognizer.
+// Stand-in for Xamarin.Forms: the controls (Label, Entry, Button, Image, SearchBar, DatePicker, ActivityIndicator, BoxView) and TapGestureRecognizer.
 using System;
-using System.Collections.Generic;
 using System.Windows.Input;
 
 namespace Xamarin.Forms
@@ -19,7 +18,7 @@ namespace Xamarin.Forms
 		public string Placeholder { get; set; }
 		public Color TextColor { get; set; }
 		public bool IsPassword { get; set; }
-		public Keyboard Keyboard { get; set; } = Keyboard.Default;
+		public Keyboard Keyboard { get; set; }
 	}
 
 	public class Button : View
@@ -52,18 +51,6 @@ namespace Xamarin.Forms
 		public Color TextColor { get; set; }
 	}
 
-	public class Picker : View
-	{
-		public string Title { get; set; }
-		public IList<string> Items { get; } = new List<string> ();
-		public int SelectedIndex { get; set; } = -1;
-	}
-
-	public class Switch : View
-	{
-		public bool IsToggled { get; set; }
-	}
-
 	public class ActivityIndicator : View
 	{
 		public bool IsRunning { get; set; }
@@ -73,11 +60,7 @@ namespace Xamarin.Forms
 	{
 	}
 
-	public class GestureRecognizer : Element, IGestureRecognizer
-	{
-	}
-
-	public sealed class TapGestureRecognizer : GestureRecognizer
+	public sealed class TapGestureRecognizer : Element, IGestureRecognizer
 	{
 		public ICommand Command { get; set; }
 		public object CommandParameter { get; set; }

@@ -13,7 +13,6 @@ namespace Xamarin.Forms
 		object bindingContext;
 		bool contextSetHere;
 		List<(PropertyInfo target, BindingBase binding)> bindings;
-		internal Dictionary<string, object> Attached = new Dictionary<string, object> ();
 
 		// Set here it stays; otherwise it follows the parent's.
 		public object BindingContext {
@@ -61,7 +60,7 @@ namespace Xamarin.Forms
 		}
 	}
 
-	// {Binding Path}: a property path (a.b.c, or "." for the context itself), read once the context is known.
+	// {Binding Path}: a property path (a.b.c), read once the context is known.
 	public sealed class Binding : BindingBase
 	{
 		public Binding (string path) { Path = path; }
@@ -71,18 +70,10 @@ namespace Xamarin.Forms
 		internal override object Evaluate (object context)
 		{
 			object value = context;
-			if (string.IsNullOrEmpty (Path) || Path == ".")
-				return value;
 			foreach (var part in Path.Split ('.')) {
 				if (value == null)
 					return null;
-				var property = value.GetType ().GetProperty (part);
-				if (property != null) {
-					value = property.GetValue (value);
-					continue;
-				}
-				var field = value.GetType ().GetField (part);
-				value = field?.GetValue (value);
+				value = value.GetType ().GetProperty (part)?.GetValue (value);
 			}
 			return value;
 		}
@@ -134,12 +125,6 @@ namespace Xamarin.Forms
 		protected override void InsertItem (int index, T item)
 		{
 			base.InsertItem (index, item);
-			owner.Adopt (item as Element);
-		}
-
-		protected override void SetItem (int index, T item)
-		{
-			base.SetItem (index, item);
 			owner.Adopt (item as Element);
 		}
 	}

@@ -1,4 +1,4 @@
-// Stand-in for Xamarin.Forms: VisualElement, View and the layouts (StackLayout, Grid, ScrollView, ContentView, Frame). Nothing is measured or drawn.
+// Stand-in for Xamarin.Forms: VisualElement, View and the layouts (StackLayout, ScrollView, ContentView, Frame). Nothing is measured or drawn.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -25,13 +25,13 @@ namespace Xamarin.Forms
 
 		public bool Focus ()
 		{
-			Focused?.Invoke (this, new FocusEventArgs (this, true));
+			Focused?.Invoke (this, new FocusEventArgs ());
 			return true;
 		}
 
 		public void Unfocus ()
 		{
-			Unfocused?.Invoke (this, new FocusEventArgs (this, false));
+			Unfocused?.Invoke (this, new FocusEventArgs ());
 		}
 	}
 
@@ -41,8 +41,8 @@ namespace Xamarin.Forms
 	{
 		public View () { GestureRecognizers = new ElementCollection<IGestureRecognizer> (this); }
 
-		public LayoutOptions HorizontalOptions { get; set; } = LayoutOptions.Fill;
-		public LayoutOptions VerticalOptions { get; set; } = LayoutOptions.Fill;
+		public LayoutOptions HorizontalOptions { get; set; }
+		public LayoutOptions VerticalOptions { get; set; }
 		public IList<IGestureRecognizer> GestureRecognizers { get; }
 
 		internal override IEnumerable<Element> LogicalChildren => GestureRecognizers.OfType<Element> ();
@@ -67,25 +67,6 @@ namespace Xamarin.Forms
 	{
 		public StackOrientation Orientation { get; set; }
 		public double Spacing { get; set; } = 6;
-	}
-
-	public sealed class RowDefinition
-	{
-		public GridLength Height { get; set; } = GridLength.Star;
-	}
-
-	public sealed class ColumnDefinition
-	{
-		public GridLength Width { get; set; } = GridLength.Star;
-	}
-
-	public class Grid : Layout<View>
-	{
-		public List<RowDefinition> RowDefinitions { get; } = new List<RowDefinition> ();
-		public List<ColumnDefinition> ColumnDefinitions { get; } = new List<ColumnDefinition> ();
-
-		public static void SetRow (BindableObject view, int value) => view.Attached ["Grid.Row"] = value;
-		public static void SetColumn (BindableObject view, int value) => view.Attached ["Grid.Column"] = value;
 	}
 
 	// only named by the app (typeof), never built

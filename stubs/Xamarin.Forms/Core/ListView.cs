@@ -1,4 +1,4 @@
-// Stand-in for Xamarin.Forms: ListView (plain or grouped), its cells (TextCell, ImageCell, ViewCell) and DataTemplate.
+// Stand-in for Xamarin.Forms: ListView (plain or grouped), its cells (TextCell, ViewCell) and DataTemplate.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -22,12 +22,6 @@ namespace Xamarin.Forms
 	public class TextCell : Cell
 	{
 		public string Text { get; set; }
-		public string Detail { get; set; }
-	}
-
-	public class ImageCell : TextCell
-	{
-		public ImageSource ImageSource { get; set; }
 	}
 
 	public class ViewCell : Cell
@@ -66,8 +60,8 @@ namespace Xamarin.Forms
 			return source.Select (g => (g, (IList<object>) ((IEnumerable) g).Cast<object> ().ToList ())).ToList ();
 		}
 
-		internal IList<(object group, object item)> Items () =>
-			Groups ().SelectMany (g => g.items.Select (i => (g.group, i))).ToList ();
+		internal IList<object> Items () =>
+			Groups ().SelectMany (g => g.items).ToList ();
 
 		internal Cell MakeCell (object item) => Realize (ItemTemplate, item);
 
@@ -81,10 +75,10 @@ namespace Xamarin.Forms
 			return cell;
 		}
 
-		internal void SendItemTapped (object group, object item)
+		internal void SendItemTapped (object item)
 		{
 			SelectedItem = item;
-			ItemTapped?.Invoke (this, new ItemTappedEventArgs (group, item));
+			ItemTapped?.Invoke (this, new ItemTappedEventArgs (item));
 		}
 	}
 }

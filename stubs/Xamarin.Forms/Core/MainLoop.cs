@@ -141,17 +141,15 @@ namespace Xamarin.Forms
 	// An alert (Buttons = accept?, cancel) or an action sheet (Buttons = destruction?, buttons…, cancel?).
 	public sealed class AlertRequest
 	{
-		internal AlertRequest (string title, string message, string cancel, params string[] buttons)
+		internal AlertRequest (string title, string message, params string[] buttons)
 		{
 			Title = title;
 			Message = message;
-			Cancel = cancel;
 			Buttons = buttons.Where (b => b != null).ToArray ();
 		}
 
 		public string Title { get; }
 		public string Message { get; }
-		public string Cancel { get; }
 		public IReadOnlyList<string> Buttons { get; }
 
 		// The button the answer names (case ignored), or null.

@@ -89,18 +89,18 @@ namespace Xamarin.Forms
 
 		public async Task DisplayAlert (string title, string message, string cancel)
 		{
-			await MainLoop.Ask (new AlertRequest (title, message, cancel, cancel));
+			await MainLoop.Ask (new AlertRequest (title, message, cancel));
 		}
 
 		public async Task<bool> DisplayAlert (string title, string message, string accept, string cancel)
 		{
-			var request = new AlertRequest (title, message, cancel, accept, cancel);
+			var request = new AlertRequest (title, message, accept, cancel);
 			return request.Match (await MainLoop.Ask (request)) == accept;
 		}
 
 		public async Task<string> DisplayActionSheet (string title, string cancel, string destruction, params string[] buttons)
 		{
-			var request = new AlertRequest (title, null, cancel, new[] { destruction }.Concat (buttons ?? new string [0]).Append (cancel).ToArray ());
+			var request = new AlertRequest (title, null, new[] { destruction }.Concat (buttons ?? new string [0]).Append (cancel).ToArray ());
 			return request.Match (await MainLoop.Ask (request)) ?? cancel;
 		}
 
@@ -196,10 +196,7 @@ namespace Xamarin.Forms
 
 		internal void Insert (Page page, Page before)
 		{
-			int index = stack.IndexOf (before);
-			if (index < 0)
-				throw new ArgumentException ("before must be in the navigation stack");
-			stack.Insert (index, page);
+			stack.Insert (stack.IndexOf (before), page);
 			Adopt (page);
 		}
 

@@ -7,9 +7,7 @@ namespace Xamarin.Forms
 	[AttributeUsage (AttributeTargets.Assembly, AllowMultiple = true)]
 	public sealed class ExportRendererAttribute : Attribute
 	{
-		public ExportRendererAttribute (Type handler, Type target) { Handler = handler; Target = target; }
-		public Type Handler { get; }
-		public Type Target { get; }
+		public ExportRendererAttribute (Type handler, Type target) { }
 	}
 }
 
@@ -17,8 +15,6 @@ namespace Xamarin.Forms.Platform.Android
 {
 	public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element
 	{
-		public ElementChangedEventArgs (TElement oldElement, TElement newElement) { OldElement = oldElement; NewElement = newElement; }
-		public TElement OldElement { get; }
 		public TElement NewElement { get; }
 	}
 
@@ -26,8 +22,6 @@ namespace Xamarin.Forms.Platform.Android
 	public abstract class VisualElementRenderer<TElement> : global::Android.Views.View where TElement : Element
 	{
 		protected VisualElementRenderer () : base (Forms.Context) { }
-
-		public TElement Element { get; private set; }
 
 		protected virtual void OnElementChanged (ElementChangedEventArgs<TElement> e) { }
 	}

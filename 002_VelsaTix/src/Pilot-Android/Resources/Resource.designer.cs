@@ -19,62 +19,8 @@ namespace VelsaTix.Droid
 		public partial class Drawable
 		{
 			
-			// aapt resource value: 0x7F020000
-			public const int circleGray = 2130837504;
-			
-			// aapt resource value: 0x7F020001
-			public const int circleGreen = 2130837505;
-			
 			// aapt resource value: 0x7F020002
 			public const int custom_entry = 2130837506;
-			
-			// aapt resource value: 0x7F020003
-			public const int filterIcon = 2130837507;
-			
-			// aapt resource value: 0x7F020004
-			public const int generateCard = 2130837508;
-			
-			// aapt resource value: 0x7F020005
-			public const int icon = 2130837509;
-			
-			// aapt resource value: 0x7F020006
-			public const int icon_fingerprint = 2130837510;
-			
-			// aapt resource value: 0x7F020007
-			public const int icon_fingerprint_checked = 2130837511;
-			
-			// aapt resource value: 0x7F020008
-			public const int icon_openCard = 2130837512;
-			
-			// aapt resource value: 0x7F020009
-			public const int icon_singleUseCard = 2130837513;
-			
-			// aapt resource value: 0x7F02000A
-			public const int logo = 2130837514;
-			
-			// aapt resource value: 0x7F02000B
-			public const int MyReleases = 2130837515;
-			
-			// aapt resource value: 0x7F02000C
-			public const int receipt_attached_w_border = 2130837516;
-			
-			// aapt resource value: 0x7F02000D
-			public const int receipt_w_border = 2130837517;
-			
-			// aapt resource value: 0x7F02000E
-			public const int RecentTransactions = 2130837518;
-			
-			// aapt resource value: 0x7F02000F
-			public const int searchIcon = 2130837519;
-			
-			// aapt resource value: 0x7F020010
-			public const int Settings = 2130837520;
-			
-			// aapt resource value: 0x7F020011
-			public const int shareIcon = 2130837521;
-			
-			// aapt resource value: 0x7F020012
-			public const int shell = 2130837522;
 			
 			private Drawable()
 			{

@@ -15,7 +15,6 @@ namespace Android.App
 
 		// Set by FinishAffinity; the host quits when it sees it.
 		public bool IsFinishing { get; private set; }
-		public bool IsFinished => IsFinishing;
 
 		public void FinishAffinity () { IsFinishing = true; }
 
@@ -36,9 +35,7 @@ namespace Android.App
 
 	public class ActionBar : Java.Lang.Object
 	{
-		// Nothing draws: the icon is only kept.
-		public Drawable Icon { get; private set; }
-
-		public void SetIcon (Drawable icon) { Icon = icon; }
+		// Nothing draws.
+		public void SetIcon (Drawable icon) { }
 	}
 }

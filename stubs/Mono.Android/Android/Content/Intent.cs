@@ -13,7 +13,7 @@ namespace Android.Content
 			Data = uri;
 		}
 
-		public string Action { get; set; }
+		public string Action { get; }
 		public Android.Net.Uri Data { get; }
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android: Android.Views.Window and its flags (nothing draws: the flags are only kept).
+// Stand-in for Mono.Android: Android.Views.Window and its flags (nothing draws).
 using System;
 
 namespace Android.Views
@@ -8,8 +8,6 @@ namespace Android.Views
 
 	public class Window : Java.Lang.Object
 	{
-		public WindowManagerFlags Flags { get; private set; }
-
-		public void AddFlags (WindowManagerFlags flags) { Flags |= flags; }
+		public void AddFlags (WindowManagerFlags flags) { }
 	}
 }

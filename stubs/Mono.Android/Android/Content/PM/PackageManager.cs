@@ -18,20 +18,9 @@ namespace Android.Content.PM
 
 	public class PackageManager : Java.Lang.Object
 	{
-		public class NameNotFoundException : Exception
-		{
-			public NameNotFoundException (string name) : base (name) { }
-		}
-
 		static readonly XNamespace android = "http://schemas.android.com/apk/res/android";
 
-		public PackageInfo GetPackageInfo (string packageName, PackageInfoFlags flags)
-		{
-			var info = ReadManifest ();
-			if (info.PackageName != packageName)
-				throw new NameNotFoundException (packageName);
-			return info;
-		}
+		public PackageInfo GetPackageInfo (string packageName, PackageInfoFlags flags) => ReadManifest ();
 
 		internal PackageInfo ReadManifest ()
 		{

@@ -1,10 +1,10 @@
-// Stand-in for Mono.Android: Android.Content.Res.Resources; nothing draws, so a drawable is only its resource id.
+// Stand-in for Mono.Android: Android.Content.Res.Resources (nothing draws).
 using Android.Graphics.Drawables;
 
 namespace Android.Content.Res
 {
 	public class Resources : Java.Lang.Object
 	{
-		public Drawable GetDrawable (int id) => new Drawable (id);
+		public Drawable GetDrawable (int id) => new Drawable ();
 	}
 }
