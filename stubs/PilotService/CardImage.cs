@@ -1,5 +1,6 @@
 // Working replacement for the app's web service: the virtual card image, a blank placeholder PNG, base64, gzipped and base64 again (as StringUtil.Decompress reads it).
 using System;
+using System.Buffers.Binary;
 using System.IO;
 using System.IO.Compression;
 using System.Text;
@@ -27,8 +28,8 @@ namespace PilotService
 			using (var z = new ZLibStream(pixels, CompressionLevel.Optimal))
 				z.Write(rows);
 			var header = new byte[13];
-			BigEndian(header, 0, width);
-			BigEndian(header, 4, height);
+			BinaryPrimitives.WriteInt32BigEndian(header, width);
+			BinaryPrimitives.WriteInt32BigEndian(header.AsSpan(4), height);
 			header[8] = 8;	// bit depth
 			header[9] = 2;	// truecolour RGB
 			var png = new MemoryStream();
@@ -42,7 +43,7 @@ namespace PilotService
 		static void Chunk(Stream png, string type, byte[] data)
 		{
 			var chunk = new byte[data.Length + 12];
-			BigEndian(chunk, 0, data.Length);
+			BinaryPrimitives.WriteInt32BigEndian(chunk, data.Length);
 			Encoding.ASCII.GetBytes(type, 0, 4, chunk, 4);
 			data.CopyTo(chunk, 8);
 			uint crc = 0xffffffff;
@@ -51,16 +52,8 @@ namespace PilotService
 				for (int k = 0; k < 8; k++)
 					crc = (crc & 1) != 0 ? 0xedb88320 ^ (crc >> 1) : crc >> 1;
 			}
-			BigEndian(chunk, data.Length + 8, (int)~crc);
+			BinaryPrimitives.WriteUInt32BigEndian(chunk.AsSpan(data.Length + 8), ~crc);
 			png.Write(chunk);
-		}
-
-		static void BigEndian(byte[] b, int at, int v)
-		{
-			b[at] = (byte)(v >> 24);
-			b[at + 1] = (byte)(v >> 16);
-			b[at + 2] = (byte)(v >> 8);
-			b[at + 3] = (byte)v;
 		}
 	}
 }

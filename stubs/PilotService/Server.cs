@@ -59,11 +59,12 @@ namespace PilotService
 		{
 			var request = ctx.Request;
 			string path = request.Path.Value ?? "";
+			int keyStart = path.IndexOf('/', 1);	// PUT /<bucket>/<key>
 			try {
 				if (request.Method == "POST" && path.StartsWith(ServicePath))
 					await Call(ctx, path.Substring(ServicePath.Length));
-				else if (request.Method == "PUT" && path.IndexOf('/', 1) > 1)
-					await PutObject(ctx, path.Substring(1, path.IndexOf('/', 1) - 1), path.Substring(path.IndexOf('/', 1) + 1));
+				else if (request.Method == "PUT" && keyStart > 1)
+					await PutObject(ctx, path.Substring(1, keyStart - 1), path.Substring(keyStart + 1));
 				else
 					ctx.Response.StatusCode = 404;
 			} catch (Exception e) {

@@ -81,7 +81,7 @@ namespace PilotService
 				case "SendEmail": return Share(user, (string)b["paymentKey"], (string)b["address"], false);
 				case "SendFax": return Share(user, (string)b["paymentKey"], (string)b["address"], true);
 				case "GetCreditCardImage": {
-					var o = data.Orders.FirstOrDefault(x => x.UserKey == user.Key && x.PaymentKey == (string)b["paymentKey"]);
+					var o = OwnCard(user, (string)b["paymentKey"]);
 					if (o == null) return Fail("Card not found.");
 					return new { Valid = true, OrderKey = o.Key, PaymentKey = o.PaymentKey, Image = CardImage.Compressed };
 				}
@@ -320,6 +320,8 @@ namespace PilotService
 
 		Order OwnOrder(User user, string key) => data.Orders.FirstOrDefault(o => o.Key == key && o.UserKey == user.Key);
 
+		Order OwnCard(User user, string paymentKey) => data.Orders.FirstOrDefault(o => o.PaymentKey == paymentKey && o.UserKey == user.Key);
+
 		object ReleaseView(Release r)
 		{
 			var m = data.MerchantOf(r.MerchantKey);
@@ -392,7 +394,7 @@ namespace PilotService
 
 		object Share(User user, string paymentKey, string address, bool fax)
 		{
-			var o = data.Orders.FirstOrDefault(x => x.UserKey == user.Key && x.PaymentKey == paymentKey);
+			var o = OwnCard(user, paymentKey);
 			if (o == null)
 				return Fail("Card not found.");
 			address = (address ?? "").Trim();

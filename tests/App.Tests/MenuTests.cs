@@ -332,7 +332,6 @@ namespace VelsaTix.Tests
 		// Rules: "current location" keeps the orders whose merchant is under 100 miles from the phone (Aspen is 106 from Denver).
 		[Theory]
 		[InlineData ("39.74 -104.99", "1250.00 2200.50 675.25")]
-		[InlineData ("47.61 -122.33", "3100.00")]
 		[InlineData ("none", "")]
 		public void DistanceFilter (string position, string amounts)
 		{

@@ -63,17 +63,15 @@ namespace Xamarin.Forms
 		internal IList<object> Items () =>
 			Groups ().SelectMany (g => g.items).ToList ();
 
-		internal Cell MakeCell (object item) => Realize (ItemTemplate, item);
-
-		internal string GroupHeader (object group) => (GroupDisplayBinding != null ? GroupDisplayBinding.Evaluate (group) : group)?.ToString ();
-
-		Cell Realize (DataTemplate template, object context)
+		internal Cell MakeCell (object item)
 		{
-			var cell = template?.CreateContent () as Cell ?? new TextCell { Text = context?.ToString () };
+			var cell = ItemTemplate?.CreateContent () as Cell ?? new TextCell { Text = item?.ToString () };
 			cell.Parent = this;
-			cell.BindingContext = context;
+			cell.BindingContext = item;
 			return cell;
 		}
+
+		internal string GroupHeader (object group) => (GroupDisplayBinding != null ? GroupDisplayBinding.Evaluate (group) : group)?.ToString ();
 
 		internal void SendItemTapped (object item)
 		{
