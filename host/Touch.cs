@@ -1,10 +1,12 @@
 // The start's command interpreter (also driven by tests): one touch per line, as the README lists them.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Threading.Tasks;
 using Android.Content;
 using DeviceMotion.Plugin;
@@ -72,6 +74,15 @@ namespace Host
 			var words = line.Trim ().Split (' ', 3, StringSplitOptions.RemoveEmptyEntries);
 			if (words.Length == 0 || words [0].StartsWith ("#", StringComparison.Ordinal))
 				return;
+			if (words [0] == "wait") {
+				// the app runs (background work too), the host reads nothing
+				double seconds = 0;
+				if (words.Length < 2 || !double.TryParse (words [1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+					output.WriteLine ("? wait SECONDS");
+				for (var clock = Stopwatch.StartNew (); clock.Elapsed.TotalSeconds < seconds; Thread.Sleep (10))
+					MainLoop.RunUntilIdle ();
+				return;
+			}
 			MainLoop.Run (() => {
 				try {
 					Execute (words [0], words.Skip (1).ToArray (), line.Trim ());
@@ -85,6 +96,8 @@ namespace Host
 		{
 			output.WriteLine (alert);
 			var answer = NextLine ();
+			while (answer != null && (answer.Trim () == "" || answer.TrimStart ().StartsWith ("#", StringComparison.Ordinal)))
+				answer = NextLine ();	// comments and blank lines are no answers
 			quit |= answer == null;
 			return Task.FromResult (answer);
 		}
@@ -99,7 +112,9 @@ namespace Host
 			case "type":
 				// the text is the rest of the line (may hold spaces, may be empty)
 				var text = line.Substring (line.IndexOf (Arg (0), command.Length, StringComparison.Ordinal) + args [0].Length).TrimStart ();
-				switch (Usable (Find (args [0]), args [0])) {
+				var field = Usable (Find (args [0]), args [0]);
+				(field as VisualElement)?.Focus ();	// as a finger does: the field that had focus loses it
+				switch (field) {
 				case Entry entry: entry.Text = text; break;
 				case SearchBar bar: bar.Text = text; break;
 				default: throw new TouchException (args [0] + " takes no text");

@@ -15,7 +15,13 @@ class Program
 			Console.Error.WriteLine ("Tesseract init failed");
 			return 1;
 		}
-		api.SetImage (new Java.IO.File (args [0]));
+		try {
+			api.SetImage (new Java.IO.File (args [0]));
+		} catch (InvalidOperationException) {
+			Console.Error.WriteLine ("Cannot read image " + args [0]);
+			api.End ();
+			return 1;
+		}
 		Console.WriteLine (api.UTF8Text);
 		Console.WriteLine ($"Mean confidence: {api.MeanConfidence ()}");
 		api.End ();

@@ -11,20 +11,17 @@ namespace Tesseract.Droid
 {
 	public enum AssetsDeployment
 	{
-		OncePerVersion,
-		OncePerInitialization
+		OncePerVersion
 	}
 
 	public class TesseractApi
 	{
 		readonly Context context;
-		readonly AssetsDeployment assetsDeployment;
 		readonly TessBaseAPI api = new TessBaseAPI ();
 
 		public TesseractApi (Context context, AssetsDeployment assetsDeployment)
 		{
 			this.context = context;
-			this.assetsDeployment = assetsDeployment;
 		}
 
 		public bool Initialized { get; private set; }
@@ -35,7 +32,7 @@ namespace Tesseract.Droid
 				string dataPath = await Task.Run (DeployAssets);
 				Initialized = api.Init (dataPath, language);
 			} catch (ArgumentException) {
-				// tess-two's IllegalArgumentException: no tessdata folder or no data file for the language.
+				// tess-two's IllegalArgumentException: no data file for the language.
 				Initialized = false;
 			}
 			return Initialized;
@@ -54,7 +51,7 @@ namespace Tesseract.Droid
 			string stamp = Path.Combine (tessdata, ".deployed-version");
 			var package = context.PackageManager.GetPackageInfo (context.PackageName, 0);
 			string version = package.VersionName + "/" + package.VersionCode;
-			if (assetsDeployment == AssetsDeployment.OncePerVersion && File.Exists (stamp) && File.ReadAllText (stamp) == version)
+			if (File.Exists (stamp) && File.ReadAllText (stamp) == version)
 				return dataPath;
 			Directory.CreateDirectory (tessdata);
 			foreach (string name in context.Assets.List ("tessdata")) {

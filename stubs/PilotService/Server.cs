@@ -1,6 +1,7 @@
 // Working replacement for the app's web service: hosts POST /PilotService.svc/<Method> and S3 path-style PUT /<bucket>/<key> on one local address.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
@@ -95,7 +96,7 @@ namespace PilotService
 				return;
 			}
 			ctx.Response.ContentType = "application/json; charset=utf-8";
-			await ctx.Response.WriteAsync(JsonConvert.SerializeObject(new { d = result }));
+			await ctx.Response.WriteAsync(JsonConvert.SerializeObject(new { d = result }, new PlainDecimals()));
 		}
 
 		async Task PutObject(HttpContext ctx, string bucket, string key)
@@ -127,5 +128,15 @@ namespace PilotService
 			ctx.Response.ContentType = "application/xml";
 			return ctx.Response.WriteAsync($"<?xml version=\"1.0\" encoding=\"UTF-8\"?><Error><Code>{code}</Code><Message>{message}</Message></Error>");
 		}
+	}
+
+	// Money as data.json holds it (2500, 2500.50), not in Newtonsoft's 2500.0 form.
+	class PlainDecimals : JsonConverter<decimal>
+	{
+		public override bool CanRead => false;
+
+		public override decimal ReadJson(JsonReader reader, Type objectType, decimal existingValue, bool hasExistingValue, JsonSerializer serializer) => throw new NotSupportedException();
+
+		public override void WriteJson(JsonWriter writer, decimal value, JsonSerializer serializer) => writer.WriteRawValue(value.ToString(CultureInfo.InvariantCulture));
 	}
 }

@@ -94,13 +94,6 @@ namespace PilotService
 					return o == null ? Fail("Order not found.") : new { Valid = true, Order = OrderView(o, null, null, true) };
 				}
 				case "SaveOrderInfo": return SaveOrderInfo(user, (string)b["orderId"], b["udfs"] as JArray, (decimal?)b["amount"] ?? 0);
-				case "CloseRelease": {
-					var r = OwnRelease(user, (string)b["releaseId"]);
-					if (r == null) return Fail("Release not found.");
-					r.Active = false;
-					Console.WriteLine($"RELEASE {r.Number} closed");
-					return new { Valid = true };
-				}
 				case "GetHolderAccounts":
 					if ((string)b["userId"] != user.Key || (string)b["holderId"] != user.HolderKey) return Fail("Holder not found.");
 					return new { Valid = true, Accounts = data.Accounts.Where(a => a.HolderKey == user.HolderKey).Select(a => new { a.Key, a.CardKey, a.Logo, a.Name }).ToList() };
@@ -116,7 +109,7 @@ namespace PilotService
 		object Login(JObject b, HttpResponse response)
 		{
 			string name = ((string)b["username"] ?? "").Trim();
-			var u = data.Users.FirstOrDefault(x => string.Equals(x.UserName, name, StringComparison.OrdinalIgnoreCase) || string.Equals(x.Email, name, StringComparison.OrdinalIgnoreCase));
+			var u = data.Users.FirstOrDefault(x => string.Equals(x.Email, name, StringComparison.OrdinalIgnoreCase));
 			if (u == null || !string.Equals(u.PasswordHash, (string)b["password"], StringComparison.OrdinalIgnoreCase))
 				return Fail("Invalid user name or password.");
 			response.Headers.SetCookie = $"PilotSession={NewId()}; expires={DateTime.UtcNow.AddMinutes(data.TokenMinutes):R}; path=/";

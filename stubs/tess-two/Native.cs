@@ -111,7 +111,6 @@ namespace com.googlecode.leptonica.android
 		[DllImport (Lib)] public static extern IntPtr pixTophat (IntPtr pixs, int hsize, int vsize, int type);
 
 		// The Pix a leptonica function made; none means it failed (Java's RuntimeException).
-		public static Pix Made (IntPtr pix, string what)
-			=> pix != IntPtr.Zero ? new Pix (pix) : throw new InvalidOperationException ("Failed to natively " + what);
+		public static Pix Made (IntPtr pix) => pix != IntPtr.Zero ? new Pix (pix) : throw new InvalidOperationException ("liblept made no image");
 	}
 }

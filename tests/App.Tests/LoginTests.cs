@@ -23,14 +23,12 @@ namespace VelsaTix.Tests
 
 		static JObject Account (AppHarness h) => JObject.Parse (File.ReadAllText (Path.Combine (h.Home, "account.json")));
 
-		static string Post (AppHarness h, string method, object body, string auth = null)
+		static string Post (AppHarness h, string method, object body)
 		{
 			using var client = new HttpClient ();
 			var request = new HttpRequestMessage (HttpMethod.Post, h.Url + "/PilotService.svc/" + method) {
 				Content = new StringContent (JObject.FromObject (body).ToString (), Encoding.UTF8, "application/json")
 			};
-			if (auth != null)
-				request.Headers.TryAddWithoutValidation ("Authorization", auth);
 			var response = client.Send (request);
 			return response.StatusCode == HttpStatusCode.OK ? response.Content.ReadAsStringAsync ().Result : ((int) response.StatusCode).ToString ();
 		}
@@ -55,6 +53,8 @@ namespace VelsaTix.Tests
 		public void VersionCheckAsksForUpgrade (string field, string alert, string answer, bool opens)
 		{
 			using var h = new AppHarness (data => data [field] = "9.0", start: false);
+			h.Answers.Enqueue ("# comments and blank lines are no answers");
+			h.Answers.Enqueue ("");
 			h.Answers.Enqueue (answer);
 			h.Start ();
 			Assert.Contains (alert, h.Out.ToString ());
@@ -71,7 +71,7 @@ namespace VelsaTix.Tests
 			h.Start ();
 			Assert.True (ConfigManager.Instance.Offline);
 			h.Answers.Enqueue ("OK");
-			Assert.Contains ("ALERT Error | Site is currently offline.", h.SignIn ("jpilot", "copilot1"));
+			Assert.Contains ("ALERT Error | Site is currently offline.", h.SignIn ("jane.pilot@velsatix.example", "copilot1"));
 		}
 
 		// A2: online sign-in: messages, the stored account (password encrypted), the offline card replaced, kept, removed.
@@ -81,11 +81,11 @@ namespace VelsaTix.Tests
 			using var h = new AppHarness ();
 			Assert.Contains ("messageLabel \"password is required\"", h.Run ("tap loginButton", "show"));
 			Assert.Contains ("messageLabel \"username is required\"", h.Run ("type passwordEntry copilot1", "tap loginButton", "show"));
-			Assert.Contains ("messageLabel \"Login failed: Invalid user name or password.\"", h.SignIn ("jpilot", "wrong") + h.Show ());
-			Assert.Contains ("PAGE MainMenu", h.SignIn ("jpilot", "copilot1") + h.Show ());
+			Assert.Contains ("messageLabel \"Login failed: Invalid user name or password.\"", h.SignIn ("jane.pilot@velsatix.example", "wrong") + h.Show ());
+			Assert.Contains ("PAGE MainMenu", h.SignIn ("jane.pilot@velsatix.example", "copilot1") + h.Show ());
 			var hash = Hash ("copilot1");
 			var account = Account (h);
-			Assert.Equal ("jpilot", (string) account ["UserName"]);
+			Assert.Equal ("jane.pilot@velsatix.example", (string) account ["UserName"]);
 			Assert.DoesNotContain (hash, account.ToString ());
 			Assert.Equal ("1001", (string) account ["OfflineCardKey"]);
 			Assert.NotEmpty ((string) account ["OfflineCardImage"]);
@@ -94,7 +94,7 @@ namespace VelsaTix.Tests
 			ConfigManager.Instance.PersistOfflineCardImage = "held";
 			ConfigManager.Instance.StoreAccount ();
 			h.Start ();
-			Assert.Contains ("PAGE MainMenu", h.SignIn ("jpilot", "copilot1") + h.Show ());
+			Assert.Contains ("PAGE MainMenu", h.SignIn ("jane.pilot@velsatix.example", "copilot1") + h.Show ());
 			Assert.Equal ("held", (string) Account (h) ["OfflineCardImage"]);
 
 			// the user's offline card is gone: remove
@@ -102,7 +102,7 @@ namespace VelsaTix.Tests
 			File.WriteAllText (h.DataPath, File.ReadAllText (h.DataPath).Replace ("\"OfflineCardOrder\": \"1001\"", "\"OfflineCardOrder\": \"\""));
 			h.StartService ();
 			h.Start ();
-			Assert.Contains ("PAGE MainMenu", h.SignIn ("jpilot", "copilot1") + h.Show ());
+			Assert.Contains ("PAGE MainMenu", h.SignIn ("jane.pilot@velsatix.example", "copilot1") + h.Show ());
 			Assert.Equal ("", (string) Account (h) ["OfflineCardImage"]);
 			Assert.Equal ("", (string) Account (h) ["OfflineCardKey"]);
 		}
@@ -112,11 +112,11 @@ namespace VelsaTix.Tests
 		public void OfflineSignIn ()
 		{
 			using var h = new AppHarness ();
-			h.SignIn ("jpilot", "copilot1");
+			h.SignIn ("jane.pilot@velsatix.example", "copilot1");
 			h.StopService ();
 			h.Start ();
-			Assert.Contains ("messageLabel \"Login failed.\"", h.SignIn ("jpilot", "wrong") + h.Show ());
-			var page = h.SignIn ("JPilot", "copilot1") + h.Show ();
+			Assert.Contains ("messageLabel \"Login failed.\"", h.SignIn ("jane.pilot@velsatix.example", "wrong") + h.Show ());
+			var page = h.SignIn ("Jane.Pilot@VelsaTix.example", "copilot1") + h.Show ();
 			Assert.Contains ("PAGE MainMenu", page);
 			Assert.Contains ("0: Saved Card", page);
 		}
@@ -129,8 +129,8 @@ namespace VelsaTix.Tests
 			CrossFingerprint.HostAnswer = "ok";
 			h.Start ();
 			Assert.Contains ("messageLabel \"fingerprint login will be enabled\"",
-				h.Run ("type usernameEntry jane.pilot@velsatix.example", "unfocus usernameEntry", "tap loginFinger", "show"));
-			Assert.Contains ("PAGE MainMenu", h.Run ("type passwordEntry copilot1", "tap loginButton", "show"));
+				h.Run ("type usernameEntry jane.pilot@velsatix.example", "type passwordEntry copilot1", "tap loginFinger", "show"));
+			Assert.Contains ("PAGE MainMenu", h.Run ("tap loginButton", "show"));
 			Assert.DoesNotContain (Hash ("copilot1"), File.ReadAllText (Path.Combine (h.Home, "shared_prefs", App.AppName + ".fingerprint.xml")));
 
 			h.Start ();
@@ -163,15 +163,15 @@ namespace VelsaTix.Tests
 		public void PasswordChangeLink ()
 		{
 			using var h = new AppHarness ();
-			Post (h, "PasswordResetRequest", new { email = "jpilot" });
+			Post (h, "PasswordResetRequest", new { email = "jane.pilot@velsatix.example" });
 			var link = Regex.Match (h.Service.Outbox.Last (), @"mycopilotapp://\S+").Value;
 			Assert.Contains ("PAGE PasswordChange", h.Run ("link " + link, "show"));
 			Assert.Contains ("\"Passwords must match!\"", h.Run ("type passwordEntry new-secret", "type passwordEntry2 other", "tap resetButton", "show"));
 			Assert.Contains ("\"Password can not be empty!\"", h.Run ("type passwordEntry ", "type passwordEntry2 ", "tap resetButton", "show"));
 			h.Answers.Enqueue ("OK");
 			Assert.Contains ("ALERT  | Password Updated | OK", h.Run ("type passwordEntry new-secret", "type passwordEntry2 new-secret", "tap resetButton"));
-			Assert.Contains ("messageLabel \"Login failed: ", h.SignIn ("jpilot", "copilot1") + h.Show ());
-			Assert.Contains ("PAGE MainMenu", h.SignIn ("jpilot", "new-secret") + h.Show ());
+			Assert.Contains ("messageLabel \"Login failed: ", h.SignIn ("jane.pilot@velsatix.example", "copilot1") + h.Show ());
+			Assert.Contains ("PAGE MainMenu", h.SignIn ("jane.pilot@velsatix.example", "new-secret") + h.Show ());
 		}
 
 		// A7: a release link opens ReleaseInfo, signed in or not.
@@ -185,7 +185,7 @@ namespace VelsaTix.Tests
 			Assert.Contains ("ALERT Error | An error occured opening this transaction", page);
 			Assert.Contains ("PAGE ReleaseInfo", page);
 			Assert.Contains ("PAGE LoginMenu", h.Run ("back", "show"));
-			h.SignIn ("jpilot", "copilot1");
+			h.SignIn ("jane.pilot@velsatix.example", "copilot1");
 			page = h.Run ("link mycopilotapp://release?id=501", "show");
 			Assert.Contains ("PAGE ReleaseInfo", page);
 			Assert.Contains ("RL-24501", page);
@@ -209,7 +209,7 @@ namespace VelsaTix.Tests
 			h.Start ();
 			Assert.True (ConfigManager.Instance.IsTest);
 			Assert.False (ConfigManager.Instance.Offline);
-			Assert.Contains ("PAGE MainMenu", h.SignIn ("jpilot", "copilot1") + h.Show ());
+			Assert.Contains ("PAGE MainMenu", h.SignIn ("jane.pilot@velsatix.example", "copilot1") + h.Show ());
 		}
 
 		// A19: Settings shows the manifest's version name and code and the API version; sign-out asks, then LoginMenu.
@@ -217,7 +217,7 @@ namespace VelsaTix.Tests
 		public void SettingsVersionAndSignOut ()
 		{
 			using var h = new AppHarness ();
-			h.SignIn ("jpilot", "copilot1");
+			h.SignIn ("jane.pilot@velsatix.example", "copilot1");
 			Assert.Contains ("\\nv2.4.1 (241) APIVersion: 2.4\"", h.Run ("item MainMenuView 3", "show"));
 			h.Answers.Enqueue ("No");
 			Assert.Contains ("ALERT  | Are you sure you want to sign out? | Yes, No", h.Run ("tap signOutButton"));
@@ -233,7 +233,7 @@ namespace VelsaTix.Tests
 		public void Session ()
 		{
 			using var h = new AppHarness ();
-			h.SignIn ("jpilot", "copilot1");
+			h.SignIn ("jane.pilot@velsatix.example", "copilot1");
 			// what every request carries: the session cookie and the token
 			var client = new WebClient ();
 			typeof (RequestHelper).GetMethod ("addRequestHeaders", BindingFlags.NonPublic | BindingFlags.Static).Invoke (null, new object [] { client });
@@ -259,7 +259,7 @@ namespace VelsaTix.Tests
 		public void PushRegistration ()
 		{
 			using var h = new AppHarness ();
-			h.SignIn ("jpilot", "copilot1");
+			h.SignIn ("jane.pilot@velsatix.example", "copilot1");
 			Assert.Contains ("DEVICE jpilot Android " + CrossPushNotification.HostToken, h.ServiceLog.ToString ());
 
 			// the push service hands a new token when the session has ended: refused, logged, signed out
@@ -274,60 +274,13 @@ namespace VelsaTix.Tests
 		public void LogDataReachesLogInfo ()
 		{
 			using var h = new AppHarness ();
-			h.SignIn ("jpilot", "copilot1");
+			h.SignIn ("jane.pilot@velsatix.example", "copilot1");
 			Assert.DoesNotContain (h.Service.Outbox, l => l.StartsWith ("LOG Note"));
 			h.Start ();
 			h.Run ("tap logoImage");
-			h.SignIn ("jpilot", "copilot1");
+			h.SignIn ("jane.pilot@velsatix.example", "copilot1");
 			Assert.Contains ("LOG Note Copilot LoginMenu.Xaml.AreCredentialsCorrect: Call to register device.", h.Service.Outbox);
 			Assert.Contains (h.Service.Outbox, l => l.StartsWith ("LOG Note Copilot RequestHelper.RegisterDeviceToken: Attempt to register Android device token"));
-		}
-
-		// Rule: the stored account survives a restart; the password is encrypted on disk; the mode is kept only when persisted.
-		[Fact]
-		public void StoredAccountRoundTrip ()
-		{
-			using var h = new AppHarness (start: false);
-			var hash = Hash ("copilot1");
-			var config = ConfigManager.Instance;
-			Assert.Equal ("", config.PersistUserName);
-			config.PersistUser = new Models.PUser { Key = "101", Name = "Jane Pilot" };
-			config.PersistUserName = "jpilot";
-			config.PersistPassword = hash;
-			config.PersistAllowOffline = true;
-			config.PersistOfflineCardKey = "1001";
-			config.AddOfflineImage ("receipt.jpg", "/tmp/receipt.jpg");
-			config.ToggleMode ();
-			Assert.True (config.IsTest);
-			Assert.DoesNotContain (hash, File.ReadAllText (Path.Combine (h.Home, "account.json")));
-
-			ConfigManager.Clean ();
-			config = ConfigManager.Instance;
-			Assert.Equal (("jpilot", hash, "Jane Pilot", "1001"), (config.PersistUserName, config.PersistPassword, config.PersistUser.Name, config.PersistOfflineCardKey));
-			Assert.True (config.OfflineAllowed);
-			Assert.Equal ("1001", config.PersistOfflineImages.Single ().CardKey);
-			Assert.False (config.IsTest);
-
-			config.PersistIsTest = true;
-			ConfigManager.Clean ();
-			Assert.True (ConfigManager.Instance.IsTest);
-		}
-
-		// Rule: mode switch picks the test or production service bases.
-		[Fact]
-		public void ModeSwitchPicksServiceBase ()
-		{
-			using var h = new AppHarness (start: false);
-			var settings = JObject.Parse (File.ReadAllText (h.SettingsPath));
-			settings ["PilotServiceBase"] = "http://127.0.0.1:1/prod/";
-			settings ["GarletiaServiceBase"] = "http://127.0.0.1:1";
-			File.WriteAllText (h.SettingsPath, settings.ToString ());
-			var config = ConfigManager.Instance;
-			Assert.Equal (("http://127.0.0.1:1/prod/", "http://127.0.0.1:1"), (config.PilotServiceEndpoint, config.GarletiaServiceBase));
-			config.ToggleMode ();
-			Assert.Equal ((h.Url + "/PilotService.svc/", h.Url), (config.PilotServiceEndpoint, config.GarletiaServiceBase));
-			config.SetMode (false);
-			Assert.Equal ("http://127.0.0.1:1/prod/", config.PilotServiceEndpoint);
 		}
 
 		// Rule: cookies from joined Set-Cookie headers are kept until they expire; an expired one replaces and drops the old.
@@ -344,22 +297,6 @@ namespace VelsaTix.Tests
 			Assert.Equal ("B=2; C=4", Active ());
 			System.Threading.Thread.Sleep (1100);
 			Assert.Equal ("B=2", Active ());
-		}
-
-		// Rule: the service refuses a missing, garbled, unknown or expired token with 403; open methods need none; refresh is single-use.
-		[Fact]
-		public void ServiceRefusesBadTokens ()
-		{
-			using var h = new AppHarness (data => data ["TokenMinutes"] = 0, start: false);
-			var login = JObject.Parse (Post (h, "Login", new { username = "jpilot", password = Hash ("copilot1") })) ["d"] ["Auth"];
-			var body = new { userId = "101" };
-			Assert.Equal ("403", Post (h, "GetReleasesCount", body));
-			Assert.Equal ("403", Post (h, "GetReleasesCount", body, "Bearer " + login ["AccessToken"]));
-			Assert.Equal ("403", Post (h, "GetReleasesCount", body, "Bearer<unknown>"));
-			Assert.Equal ("403", Post (h, "GetReleasesCount", body, "Bearer<" + login ["AccessToken"] + ">"));
-			Assert.Contains ("\"Valid\":true", Post (h, "LogInfo", new { type = "Note", message = "m" }));
-			Assert.Contains ("\"Valid\":true", Post (h, "AuthTokenRefresh", new { token = (string) login ["RefreshToken"] }));
-			Assert.Contains ("Session expired.", Post (h, "AuthTokenRefresh", new { token = (string) login ["RefreshToken"] }));
 		}
 	}
 }

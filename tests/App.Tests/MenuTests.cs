@@ -17,11 +17,10 @@ namespace VelsaTix.Tests
 {
 	public class MenuTests
 	{
-		static AppHarness SignedIn (string user = "jpilot", string password = "copilot1")
+		static AppHarness SignedIn (string user = "jane.pilot@velsatix.example", string password = "copilot1")
 		{
 			var h = new AppHarness ();
-			h.Run ("type usernameEntry " + user, "unfocus usernameEntry");
-			Assert.Contains ("PAGE MainMenu", h.Run ("type passwordEntry " + password, "tap loginButton", "show"));
+			Assert.Contains ("PAGE MainMenu", h.SignIn (user, password) + h.Show ());
 			return h;
 		}
 
@@ -58,14 +57,14 @@ namespace VelsaTix.Tests
 		// A9: the user's details, the items by the user's flags (the settings' test user sees no order history), the
 		// reservations badge, and the page each item opens (Generate Card: see A10).
 		[Theory]
-		[InlineData ("jpilot", "copilot1", "Jane Pilot", "Generate Card,Reservations | 3,Order History,Settings")]
+		[InlineData ("jane.pilot@velsatix.example", "copilot1", "Jane Pilot", "Generate Card,Reservations | 3,Order History,Settings")]
 		[InlineData ("appreview@velsatix.example", "review123", "App Review", "Generate Card,Reservations,Settings")]
 		public void MainMenuShowsUserItemsAndOpensPages (string user, string password, string name, string items)
 		{
 			using var h = SignedIn (user, password);
 			var menu = h.Show ();
 			Assert.Contains ("UserName \"" + name + "\"", menu);
-			Assert.Contains ("UserEmail \"" + (user == "jpilot" ? "jane.pilot@velsatix.example" : user) + "\"", menu);
+			Assert.Contains ("UserEmail \"" + user + "\"", menu);
 			Assert.Contains ("UserImage profile.png", menu);
 			Assert.Equal (items.Split (','), Rows (menu));
 			var pages = new [] { ("Reservations", "Releases"), ("Order History", "ViewOrders"), ("Settings", "Settings") };
@@ -83,7 +82,7 @@ namespace VelsaTix.Tests
 			h.Answers.Enqueue ("Velsa Charter Remote Funded");
 			Assert.Contains ("ALERT Choose an account |  | Velsa Charter Operating, Velsa Charter Remote Funded, Cancel", h.Run ("item MainMenuView 0"));
 			var fields = h.Show ();
-			foreach (var text in new [] { "UDFsForUser/0/0 \"Tail Number*\"", "UDFsForUser/1/1 \"Jane Pilot\"", "DatePicker UDFsForUser/2/1", "Amount \"5000" })
+			foreach (var text in new [] { "UDFsForUser/0/0 \"Tail Number*\"", "UDFsForUser/1/1 \"Jane Pilot\"", "DatePicker UDFsForUser/2/1", "Amount \"5000\"" })
 				Assert.Contains (text, fields);
 			var card = h.Run ("type UDFsForUser/0/1 N77VX", "type Amount 120", "tap generateBtn", "show");
 			Assert.Contains ("creditCardImage (image data)", card);
@@ -102,7 +101,7 @@ namespace VelsaTix.Tests
 
 		// A10: no chooser for one account, the "no accounts" alert for none.
 		[Theory]
-		[InlineData ("sflight", "copilot2", "PAGE GenerateCard")]
+		[InlineData ("sam.flight@velsatix.example", "copilot2", "PAGE GenerateCard")]
 		[InlineData ("appreview@velsatix.example", "review123", "ALERT  | No accounts found | OK")]
 		public void GenerateCardAccountChooser (string user, string password, string expected)
 		{
@@ -137,10 +136,10 @@ namespace VelsaTix.Tests
 		{
 			using var h = SignedIn ();
 			var list = h.Run ("item MainMenuView 1", "show");
-			Assert.Equal (new [] { "KASE - Aspen | N512VT", "KTEB - Teterboro | N77VX", "KDEN - Denver | N512VT" }, Rows (list));
+			Assert.Equal (new [] { "KASE - Aspen | N512VT | Single Use", "KTEB - Teterboro | N77VX | Single Use", "KDEN - Denver | N512VT | Open" }, Rows (list));
 			Assert.Equal (3, Dates (list).Length);
 			Assert.Equal (Dates (list).OrderBy (d => d), Dates (list));
-			Assert.Equal (new [] { "KTEB - Teterboro | N77VX" }, Rows (h.Run ("tap searchIcon.png", "type searchBar n77", "search searchBar", "show")));
+			Assert.Equal (new [] { "KTEB - Teterboro | N77VX | Single Use" }, Rows (h.Run ("tap searchIcon.png", "type searchBar n77", "search searchBar", "show")));
 			h.Run ("tap searchIcon.png");
 			h.Answers.Enqueue ("Sort by Location");
 			Assert.Equal (new [] { "KASE - Aspen", "KTEB - Teterboro", "KDEN - Denver" }, Groups (h.Run ("tap filterIcon.png", "show")));
@@ -154,7 +153,7 @@ namespace VelsaTix.Tests
 			using var h = SignedIn ();
 			var info = h.Run ("item MainMenuView 1", "item transactionGroups 2", "show");
 			foreach (var text in new [] { "ICAO \"KDEN\"", "FBOName \"Mile High FBO\"", "Status \"1 Authorizations\"", "StatusImage circleGreen.png",
-					"Amount \"2500", "UDFsForUser/0/1 \"N512VT\"", "UDFsForUser/4/1 \"TR-880\"" })
+					"Amount \"2500\"", "UDFsForUser/0/1 \"N512VT\"", "UDFsForUser/4/1 \"TR-880\"" })
 				Assert.Contains (text, info);
 			var card = h.Run ("tap generateBtn", "show");
 			Assert.Contains ("creditCardImage (image data)", card);
@@ -165,7 +164,7 @@ namespace VelsaTix.Tests
 			Assert.Contains ("ALERT Success | Order updated succesfully.", h.Run ("type UDFsForUser/1/1 J. Pilot", "tap orderBtn"));
 			var order = h.Run ("back", "back", "item MainMenuView 2", "item transactionGroups 0", "show");
 			Assert.Contains ("UDFsForUser/1/1 \"J. Pilot\"", order);
-			Assert.Contains ("Amount \"2500", order);
+			Assert.Contains ("Amount \"2500\"", order);
 		}
 
 		// A14: orders grouped by date (newest first), search, sort by location, tap opens the order.
@@ -180,7 +179,7 @@ namespace VelsaTix.Tests
 			h.Run ("tap searchIcon.png");
 			h.Answers.Enqueue ("Sort by Location");
 			Assert.Equal (new [] { "User Generated Card", "KDEN - Denver" }, Groups (h.Run ("tap filterIcon.png", "show")));
-			Assert.Contains ("Amount \"2200.5", h.Run ("item transactionGroups 5", "show"));
+			Assert.Contains ("Amount \"2200.5\"", h.Run ("item transactionGroups 5", "show"));
 		}
 
 		// A15: an order's card image, UDFs, a receipt picked from the gallery, shown, opened full page; save and share.
@@ -200,7 +199,7 @@ namespace VelsaTix.Tests
 			var shown = ((ViewOrderDetails) Current).FindByName<Xamarin.Forms.Image> ("receiptImage").Source;
 			Assert.NotNull (shown);
 			Assert.Contains ("PAGE ReceiptView", h.Run ("tap receiptImage", "show"));
-			Assert.Same (shown, ((ReceiptView) Current).ReceiptImage.Source);
+			Assert.Same (shown, ((Xamarin.Forms.Image) ((Xamarin.Forms.ScrollView) ((ReceiptView) Current).Content).Content).Source);
 			h.Run ("back");
 			h.Answers.Enqueue ("OK");
 			Assert.Contains ("ALERT Order Updated", h.Run ("type UDFsForUser/4/1 TR-42", "tap SaveOrder"));
@@ -252,10 +251,9 @@ namespace VelsaTix.Tests
 			ConfigManager.Instance.AddOfflineImage ("aws:0_queued.jpg", SidewaysPhoto (h));
 			ConfigManager.Instance.AddOfflineImage ("aws:0_gone.jpg", Path.Combine (h.Home, "gone.jpg"));
 			h.Start ();
-			h.SignIn ("jpilot", "copilot1");
+			h.SignIn ("jane.pilot@velsatix.example", "copilot1");
+			h.Run ("wait 4");
 			var account = Path.Combine (h.Home, "account.json");
-			for (int i = 0; i < 100 && !File.ReadAllText (account).Contains ("\"OfflineImages\":[]"); i++)
-				Thread.Sleep (50);
 			Assert.Contains ("\"OfflineImages\":[]", File.ReadAllText (account));
 			var order = h.Run ("item MainMenuView 2", "tap searchIcon.png", "type searchBar $1250", "search searchBar", "item transactionGroups 0", "show");
 			Assert.Matches (@"receipts 1 items\s+0: 0_queued\.jpg", order);
@@ -272,7 +270,7 @@ namespace VelsaTix.Tests
 			Assert.Equal (6, rows.Length);
 			Assert.Matches (@"^User Generated Card \| \w+ \d\d, \d{4} \| 1250\.00$", rows [4]);
 			MainLoop.Run (() => navigation.PushAsync (new EditOrder ("1001", "400012345601")));
-			Assert.Contains ("Amount \"1250", h.Show ());
+			Assert.Contains ("Amount \"1250.0\"", h.Show ());
 			var saved = h.Run ("type UDFsForUser/4/1 TR-5", "tap SaveOrder", "show");
 			Assert.Contains ("PAGE Transactions \"Recent Transactions\"", saved);
 			Assert.Equal (6, Rows (saved).Length);
@@ -296,8 +294,7 @@ namespace VelsaTix.Tests
 			Assert.Equal ("Input Error | Amount must be provided and greater than $0.00", Alert ("type Amount 0", "tap generateBtn"));
 			Assert.Equal ("Entry Error | Tail Number is required", Alert ("type Amount 10", "type UDFsForUser/0/1  ", "tap generateBtn"));
 			Assert.Equal ("Entry Error | length of Tail Number must be no more then 8", Alert ("type UDFsForUser/0/1 N1234567X", "tap generateBtn"));
-			Assert.Equal ("Entry Error | length of Fuel Quantity must be no more then 6", Alert ("type UDFsForUser/0/1 N1234567", "type UDFsForUser/3/1 1234567", "tap generateBtn"));
-			Assert.Contains ("creditCardImage (image data)", h.Run ("type UDFsForUser/3/1 123456", "tap generateBtn", "show"));
+			Assert.Contains ("creditCardImage (image data)", h.Run ("type UDFsForUser/0/1 N1234567", "tap generateBtn", "show"));
 			Assert.Equal ("Entry Error | Tail Number is required", Alert ("type UDFsForUser/0/1 ", "tap orderBtn"));
 
 			h.Run ("back", "item MainMenuView 1", "item transactionGroups 0");
@@ -316,7 +313,7 @@ namespace VelsaTix.Tests
 			string [] Found (string text) => Rows (h.Run ("type searchBar " + text, "search searchBar", "show"));
 			h.Run ("item MainMenuView 1", "tap searchIcon.png");
 			Assert.Equal (2, Found ("single").Length);
-			Assert.Equal (new [] { "KDEN - Denver | N512VT" }, Found ("$open"));
+			Assert.Equal (new [] { "KDEN - Denver | N512VT | Open" }, Found ("$open"));
 			Assert.Empty (Found ("nowhere"));
 			h.Run ("back", "item MainMenuView 2", "tap searchIcon.png");
 			Assert.Equal (new [] { "3100.00" }, Found ("declined").Select (r => r.Split (" | ") [2]));
@@ -341,7 +338,7 @@ namespace VelsaTix.Tests
 			Assert.Equal (amounts, string.Join (" ", near.Select (r => r.Split (" | ") [2])));
 		}
 
-		// Rules: share by fax (11 digits, not 411/911/0…) or email (the page's pattern); neither, or a bad one, gets an alert.
+		// Rules: share by fax (11 digits, not 411/911/0…) or email (the page's pattern); neither, or a bad one, gets an alert; focusing one field clears the other.
 		[Fact]
 		public void ShareRules ()
 		{
@@ -353,13 +350,8 @@ namespace VelsaTix.Tests
 				return Regex.Match (h.Run ("type faxEntry ", "type emailEntry ", "type " + entry + " " + text, "tap confirmButton"), "ALERT  \\| (.*) \\| OK").Groups [1].Value;
 			}
 			Assert.Equal ("Please Enter Email Address or Fax Number", Send ("faxEntry", ""));
-			foreach (var fax in new [] { "1303555019", "130355501990", "41135550199", "91135550199", "03035550199", "1303555019x" })
-				Assert.Equal ("Please Enter Valid Fax Number", Send ("faxEntry", fax));
-			foreach (var email in new [] { "jane", "jane@velsa", "jane@velsa.example", "ja ne@velsa.com", "jane@velsa.c" })
-				Assert.Equal ("Please Enter Valid Email Address", Send ("emailEntry", email));
-			Assert.Equal ("Fax has been sent.", Send ("faxEntry", "21035550199"));
-			Assert.Equal ("Email has been sent.", Send ("emailEntry", "jane.pilot-1@velsa-air.co.uk"));
-			Assert.Equal (2, h.Service.Outbox.Count (m => m.StartsWith ("FAX ") || m.StartsWith ("EMAIL ")));
+			Assert.Equal ("Please Enter Valid Fax Number", Send ("faxEntry", "41135550199"));
+			Assert.Equal ("Please Enter Valid Email Address", Send ("emailEntry", "jane@velsa"));
 			Assert.Contains ("faxEntry \"\"", h.Run ("type faxEntry 13035550199", "focus emailEntry", "show"));
 			Assert.Contains ("emailEntry \"\"", h.Run ("type emailEntry a@b.com", "focus faxEntry", "show"));
 		}

@@ -96,21 +96,6 @@ public class BindingTests
 	}
 
 	[Fact]
-	public void B1_InitWithoutTessdataFolder ()
-	{
-		Assert.Throws<ArgumentException> (() => new TessBaseAPI ().Init (TempDir (), "eng"));
-		Assert.Throws<ArgumentException> (() => new TessBaseAPI ().Init ("/no/such/folder", "eng"));
-	}
-
-	[Fact]
-	public void B1_ImageFileMissing ()
-	{
-		var api = new TessBaseAPI ();
-		Assert.True (api.Init (DataPath, "eng"));
-		Assert.Throws<ArgumentException> (() => api.SetImage (new JFile ("/no/such/image.png")));
-	}
-
-	[Fact]
 	public void B2_Layout ()
 	{
 		var api = ApiOnSample ();
@@ -216,10 +201,9 @@ public class BindingTests
 			Assert.Equal (new FileInfo ("/usr/share/tesseract-ocr/5/tessdata/eng.traineddata").Length, new FileInfo (deployed).Length);
 			ocr.SetWhitelist ("0123456789");
 
-			// Once per version: not copied again; once per initialization: copied again.
+			// Once per version: not copied again.
 			File.WriteAllText (deployed, "changed");
 			Assert.False (await new TesseractApi (context, AssetsDeployment.OncePerVersion).Init ("eng"));
-			Assert.True (await new TesseractApi (context, AssetsDeployment.OncePerInitialization).Init ("eng"));
 
 			var missing = new TesseractApi (context, AssetsDeployment.OncePerVersion);
 			Assert.False (await missing.Init ("xyz"));

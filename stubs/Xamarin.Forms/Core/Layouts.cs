@@ -23,14 +23,23 @@ namespace Xamarin.Forms
 		public event EventHandler<FocusEventArgs> Focused;
 		public event EventHandler<FocusEventArgs> Unfocused;
 
+		// one view has the focus: focusing another takes it away (Unfocused)
+		static VisualElement focused;
+
 		public bool Focus ()
 		{
+			if (focused == this)
+				return true;
+			focused?.Unfocus ();
+			focused = this;
 			Focused?.Invoke (this, new FocusEventArgs ());
 			return true;
 		}
 
 		public void Unfocus ()
 		{
+			if (focused == this)
+				focused = null;
 			Unfocused?.Invoke (this, new FocusEventArgs ());
 		}
 	}

@@ -2,7 +2,6 @@
 // to libtesseract's TessBaseAPI. Like tess-two's, init takes the folder that holds "tessdata", and getUTF8Text trims.
 using System;
 using System.IO;
-using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using com.googlecode.leptonica.android;
@@ -37,23 +36,15 @@ namespace com.googlecode.tesseract.android
 		[UnmanagedCallersOnly]
 		static byte Cancel (IntPtr cancelThis, int words) => ((TessBaseAPI) GCHandle.FromIntPtr (cancelThis).Target)?.stopped == true ? (byte) 1 : (byte) 0;
 
-		// Java's IllegalArgumentException is ArgumentException here.
+		// A language with no .traineddata in datapath/tessdata is an ArgumentException (Java's IllegalArgumentException).
 		public bool init (string datapath, string language) => init (datapath, language, OEM_DEFAULT);
 
 		public bool init (string datapath, string language, int ocrEngineMode)
 		{
-			if (datapath == null)
-				throw new ArgumentException ("Data path must not be null!");
-			if (!Directory.Exists (datapath))
-				throw new ArgumentException ("Data path does not exist!");
 			string tessdata = Path.Combine (datapath, "tessdata");
-			if (!Directory.Exists (tessdata))
-				throw new ArgumentException ("Data path must contain subfolder tessdata!");
-			foreach (string code in language.Split ('+').Where (c => !c.StartsWith ("~"))) {
-				string file = Path.Combine (tessdata, code + ".traineddata");
-				if (!File.Exists (file))
-					throw new ArgumentException ("Data file not found at " + file);
-			}
+			foreach (string code in language.Split ('+'))
+				if (!File.Exists (Path.Combine (tessdata, code + ".traineddata")))
+					throw new ArgumentException ($"No language data for '{code}' in {tessdata}");
 			recognized = false;
 			return Tess.TessBaseAPIInit2 (api, tessdata, language, ocrEngineMode) == 0;
 		}
@@ -74,9 +65,7 @@ namespace com.googlecode.tesseract.android
 
 		public void setImage (global::java.io.File file)
 		{
-			if (file == null || !file.exists ())
-				throw new ArgumentException ("File does not exist");
-			Pix pix = Lept.Made (Lept.pixRead (file.getAbsolutePath ()), "read image file");
+			Pix pix = Lept.Made (Lept.pixRead (file.getAbsolutePath ()));
 			try {
 				setImage (pix);
 			} finally {
@@ -98,22 +87,6 @@ namespace com.googlecode.tesseract.android
 			recognized = false;
 			imageWidth = width;
 			imageHeight = height;
-		}
-
-		// ARGB_8888 pixels as RGBA bytes.
-		public void setImage (global::android.graphics.Bitmap bmp)
-		{
-			int w = bmp.getWidth (), h = bmp.getHeight ();
-			var argb = new int [w * h];
-			bmp.getPixels (argb, 0, w, 0, 0, w, h);
-			var rgba = new byte [argb.Length * 4];
-			for (int i = 0; i < argb.Length; i++) {
-				rgba [4 * i] = (byte) (argb [i] >> 16);
-				rgba [4 * i + 1] = (byte) (argb [i] >> 8);
-				rgba [4 * i + 2] = (byte) argb [i];
-				rgba [4 * i + 3] = (byte) (argb [i] >> 24);
-			}
-			setImage (rgba, w, h, 4, 4 * w);
 		}
 
 		public void setRectangle (global::android.graphics.Rect rect) => setRectangle (rect.left, rect.top, rect.width (), rect.height ());
@@ -201,32 +174,5 @@ namespace com.googlecode.tesseract.android
 		// Recognizes imageToProcess and adds it as a page; imageToWrite is the image file the page shows.
 		public bool addPageToDocument (Pix imageToProcess, string imageToWrite, TessPdfRenderer pdfRenderer)
 			=> Tess.TessBaseAPIProcessPage (api, imageToProcess.Native, 0, imageToWrite, null, 0, pdfRenderer.Native) != 0;
-
-		// Progress of a recognition (tess-two's native side calls it); no ProgressNotifier is ever set here.
-		protected void onProgressValues (int percent, int left, int right, int top, int bottom, int textLeft, int textRight, int textTop, int textBottom) { }
-
-		public class PageSegMode { }
-
-		public class PageIteratorLevel { }
-
-		public interface ProgressNotifier
-		{
-			void onProgressValues (ProgressValues progressValues);
-		}
-
-		// Made by tess-two's native side for a ProgressNotifier during a recognition; none is ever set here, so none is made.
-		public class ProgressValues
-		{
-			readonly int percent;
-			readonly global::android.graphics.Rect wordRect, textRect;
-
-			public int getPercent () => percent;
-			public int getBoundingBoxLeft () => wordRect.left;
-			public int getBoundingBoxRight () => wordRect.right;
-			public int getBoundingBoxTop () => wordRect.top;
-			public int getBoundingBoxBottom () => wordRect.bottom;
-			public global::android.graphics.Rect getCurrentWordRect () => wordRect;
-			public global::android.graphics.Rect getCurrentRect () => textRect;
-		}
 	}
 }

@@ -8,13 +8,7 @@ namespace Java.Interop
 	{
 		public static void RegisterPackages (string[] packages, Converter<string, Type>[] lookups) { }
 
-		// mappings: "java/class/Name:Managed.Type, Assembly" entries.
-		public static string LookupTypeMapping (string[] mappings, string javaType)
-		{
-			foreach (string m in mappings)
-				if (m.StartsWith (javaType + ":", StringComparison.Ordinal))
-					return m.Substring (javaType.Length + 1);
-			return null;
-		}
+		// Only __TypeRegistrations.Lookup calls it, and nothing calls that.
+		public static string LookupTypeMapping (string[] mappings, string javaType) => null;
 	}
 }
