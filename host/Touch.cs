@@ -71,9 +71,9 @@ namespace Host
 		// One touch, then the main loop runs until the app is idle.
 		public void Run (string line)
 		{
-			var words = line.Trim ().Split (' ', 3, StringSplitOptions.RemoveEmptyEntries);
-			if (words.Length == 0 || words [0].StartsWith ("#", StringComparison.Ordinal))
+			if (IsComment (line))
 				return;
+			var words = line.Trim ().Split (' ', 3, StringSplitOptions.RemoveEmptyEntries);
 			if (words [0] == "wait") {
 				// the app runs (background work too), the host reads nothing
 				double seconds = 0;
@@ -92,11 +92,13 @@ namespace Host
 			});
 		}
 
+		static bool IsComment (string line) => line.Trim () == "" || line.TrimStart ().StartsWith ("#", StringComparison.Ordinal);
+
 		Task<string> Answer (AlertRequest alert)
 		{
 			output.WriteLine (alert);
 			var answer = NextLine ();
-			while (answer != null && (answer.Trim () == "" || answer.TrimStart ().StartsWith ("#", StringComparison.Ordinal)))
+			while (answer != null && IsComment (answer))
 				answer = NextLine ();	// comments and blank lines are no answers
 			quit |= answer == null;
 			return Task.FromResult (answer);
