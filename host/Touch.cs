@@ -47,12 +47,12 @@ namespace Host
 			});
 		}
 
-		// Lines that set the phone (fingerprint, photo, locate) before the first touch apply before the start;
+		// Lines that set the phone (fingerprint, photo, locate) before the first touch apply before the start (comments and blank lines between them too);
 		// then it starts and runs each input line until quit, end of input or the app finishing.
 		public void RunAll ()
 		{
 			string line;
-			while ((pending = input.ReadLine ()) != null && Regex.IsMatch (pending, @"^\s*(fingerprint|photo|locate)\b"))
+			while ((pending = input.ReadLine ()) != null && (IsComment (pending) || Regex.IsMatch (pending, @"^\s*(fingerprint|photo|locate)\b")))
 				Run (pending);
 			Start ();
 			while (!Finished && (line = NextLine ()) != null)
@@ -143,7 +143,9 @@ namespace Host
 				break;
 			case "date":
 				var picker2 = Usable (Find (Arg (0)), args [0]) as DatePicker ?? throw new TouchException (args [0] + " is no date picker");
-				picker2.Date = DateTime.ParseExact (Arg (1), "yyyy-MM-dd", CultureInfo.InvariantCulture);
+				if (!DateTime.TryParseExact (Arg (1), "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out var date))
+					throw new TouchException ("date NAME yyyy-mm-dd");
+				picker2.Date = date;
 				break;
 			case "back":
 				var navigation = Navigation ();
@@ -182,8 +184,11 @@ namespace Host
 				CrossFingerprint.HostAnswer = args [0];
 				break;
 			case "locate":
-				CrossGeolocator.HostPosition = Arg (0) == "none" ? null
-					: new Position (double.Parse (args [0], CultureInfo.InvariantCulture), double.Parse (Arg (1), CultureInfo.InvariantCulture));
+				double latitude = 0, longitude = 0;
+				if (Arg (0) != "none" && !(double.TryParse (args [0], NumberStyles.Float, CultureInfo.InvariantCulture, out latitude)
+						&& double.TryParse (Arg (1), NumberStyles.Float, CultureInfo.InvariantCulture, out longitude)))
+					throw new TouchException ("locate LAT LON");
+				CrossGeolocator.HostPosition = args [0] == "none" ? null : new Position (latitude, longitude);
 				break;
 			case "quit":
 				quit = true;

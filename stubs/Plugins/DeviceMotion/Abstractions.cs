@@ -11,6 +11,7 @@ namespace DeviceMotion.Plugin.Abstractions
 	{
 		event EventHandler<SensorValueChangedEventArgs> SensorValueChanged;
 		void Start (MotionSensorType sensorType, MotionSensorDelay interval);
+		void Stop (MotionSensorType sensorType);
 		bool IsActive (MotionSensorType sensorType);
 	}
 

@@ -25,6 +25,7 @@ namespace DeviceMotion.Plugin
 			public event EventHandler<SensorValueChangedEventArgs> SensorValueChanged;
 
 			public void Start (MotionSensorType sensorType, MotionSensorDelay interval) { active.Add (sensorType); }
+			public void Stop (MotionSensorType sensorType) { active.Remove (sensorType); }
 			public bool IsActive (MotionSensorType sensorType) => active.Contains (sensorType);
 
 			public void Raise (SensorValueChangedEventArgs e) { SensorValueChanged?.Invoke (this, e); }

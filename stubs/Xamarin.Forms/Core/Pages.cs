@@ -106,6 +106,8 @@ namespace Xamarin.Forms
 
 		protected virtual void OnAppearing () { }
 
+		protected virtual void OnDisappearing () { }
+
 		internal virtual void SendAppearing ()
 		{
 			if (appeared)
@@ -119,6 +121,7 @@ namespace Xamarin.Forms
 			if (!appeared)
 				return;
 			appeared = false;
+			OnDisappearing ();
 		}
 
 		internal bool Appeared => appeared;

@@ -109,7 +109,7 @@ namespace VelsaTix.Helpers
 				{
 					var d = s.Split('=');
 					if (d.Length == 2)
-						dic.Add(d[0], d[1]);
+						dic[d[0]] = d[1];
 				}
 			}
 			return dic;

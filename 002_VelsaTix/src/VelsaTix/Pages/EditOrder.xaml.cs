@@ -22,8 +22,8 @@ namespace VelsaTix.Pages
 			InitializeComponent ();
             this.OrderKey = orderID;
             this.PurchaseLogID = purchaseLogId;
+            this.SaveOrder.IsEnabled = false;
             this.PopulateOrder(orderID);
-            this.LoadudDFs(this.accountKey, "0");
             if (App.User != null && App.User.ForceLimitAmount){
 				this.AmountEntry.IsVisible = false;
 			}else{
@@ -39,6 +39,7 @@ namespace VelsaTix.Pages
             }else{
                 this.uDFData = new List<PUdf>();
             }
+            this.SaveOrder.IsEnabled = true;
         }
 
 		private async void PopulateOrder(string OrderID){
@@ -46,6 +47,7 @@ namespace VelsaTix.Pages
             if (result != null && result.Valid){
                 this.accountKey = result.Order.AccountKey;
                 this.cardKey = result.Order.CardKey;
+                this.LoadudDFs(this.accountKey, "0");
                 List<PUdf> Udfs = result.Order.Udfs;
                 this.Amount.Text = result.Order.Amount.ToString();
                 foreach (var _lv in Udfs)
@@ -123,7 +125,11 @@ namespace VelsaTix.Pages
 				}
 			}
 
-            RequestHelper.SaveOrderInfo(this, this.OrderKey, udfRequest, amount);
+            PResultBase response = await RequestHelper.SaveOrderInfo(this, this.OrderKey, udfRequest, amount);
+            if (!response.Valid){
+                await DisplayAlert("Unexpected Error", response.Message, "OK");
+                return;
+            }
 			await this.Navigation.PushAsync(new Transactions());
 		}
 

@@ -35,7 +35,7 @@ namespace VelsaTix.Pages
 			InitializeComponent();
 
 			tesseractApi = new TesseractApi(Forms.Context, AssetsDeployment.OncePerVersion);
-			if (App.User.HideEmailFax)
+			if (App.User != null && App.User.HideEmailFax)
 			{
 				var shareBtn = new ToolbarItem
                 {
@@ -196,7 +196,7 @@ namespace VelsaTix.Pages
             }
 		}
 
-		async void retrieveReceiptImage(MediaFile file)
+		async Task retrieveReceiptImage(MediaFile file)
 		{
 			if (file == null)
 			{
@@ -315,7 +315,7 @@ namespace VelsaTix.Pages
 							Name = "uploadedreceipt.jpg",
 							Directory = "Garletia"
 						});
-						retrieveReceiptImage(file);
+						await retrieveReceiptImage(file);
 					}
 					catch (OperationCanceledException e1)
 					{
@@ -336,6 +336,12 @@ namespace VelsaTix.Pages
 						UploadImageBtn.IsEnabled = true;
 					}
 				}
+				else
+				{
+					// OS Spinner
+					Loading.IsRunning = false;
+					Loading.IsVisible = false;
+				}
 			}
 			else if (action == actionChooseFromGallery)
 			{
@@ -343,7 +349,7 @@ namespace VelsaTix.Pages
 				{
 					UploadImageBtn.IsEnabled = false;
 					var file = await CrossMedia.Current.PickPhotoAsync();
-					retrieveReceiptImage(file);
+					await retrieveReceiptImage(file);
 				}
 				catch (System.Threading.Tasks.TaskCanceledException e1)
 				{
@@ -412,7 +418,7 @@ namespace VelsaTix.Pages
 					if (!string.IsNullOrEmpty(value))
 					{
 						udfRequest.Add(new PUdf {Id = item.Id, Name = item.Name, Value = value});
-						if (!AmountEntry.IsVisible)
+						if (!AmountEntry.IsVisible && item.Name.ToLower() == "amount")
 						{
 							decimal.TryParse(value, out amount);	
 						}
@@ -420,7 +426,12 @@ namespace VelsaTix.Pages
 				}
 			}
 
-			RequestHelper.SaveOrderInfo(this, orderID.ToString(), udfRequest, amount);
+			PResultBase response = await RequestHelper.SaveOrderInfo(this, orderID.ToString(), udfRequest, amount);
+			if (!response.Valid)
+			{
+				await DisplayAlert("Unexpected Error", response.Message, "OK");
+				return;
+			}
 
 			await DisplayAlert("Order Updated", "The order has been updated", "OK");
 		}
@@ -432,10 +443,20 @@ namespace VelsaTix.Pages
 			MotionHelper.OnAppearing();
 			CardRotateHelper.SetCardForOrientation(MotionHelper.Orientation.Portrait, CardAndLabel, PageControls, RotateText, creditCardImage, this);
 
-			MotionHelper.OrientationChanged += (MotionHelper.Orientation o) =>
-			{
-				CardRotateHelper.SetCardForOrientation(o, CardAndLabel, PageControls, RotateText, creditCardImage, this);
-			};
+			MotionHelper.OrientationChanged += OnOrientationChanged;
+		}
+
+		protected override void OnDisappearing()
+		{
+			base.OnDisappearing();
+
+			MotionHelper.OrientationChanged -= OnOrientationChanged;
+			MotionHelper.OnDisappearing();
+		}
+
+		void OnOrientationChanged(MotionHelper.Orientation o)
+		{
+			CardRotateHelper.SetCardForOrientation(o, CardAndLabel, PageControls, RotateText, creditCardImage, this);
 		}
 
 		void StackedReceipt_Tapped(Object sender, EventArgs e)

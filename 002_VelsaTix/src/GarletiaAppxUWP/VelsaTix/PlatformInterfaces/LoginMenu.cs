@@ -91,6 +91,7 @@ namespace VelsaTix.Pages
             if(string.IsNullOrEmpty(usernameEntry.Text))
             {
                 loginFinger.IsVisible = false;
+                return;
             }
             string un = usernameEntry.Text.Trim();
             if (fingerprintHelper.HasStoredPassword(un))
@@ -158,7 +159,7 @@ namespace VelsaTix.Pages
                 // check connectivity
                 if (!firstLogin && ConfigManager.Offline)
                 {
-                    ThreadPool.QueueUserWorkItem(o =>
+                    await Task.Run(() =>
                     {
                         checkAppAvailability();
                     });
@@ -394,8 +395,9 @@ namespace VelsaTix.Pages
                     messageLabel.Text = result.ErrorMessage;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                messageLabel.Text = ex.Message;
             }
         }
 

@@ -46,8 +46,8 @@ namespace VelsaTix.Pages {
             this.purchaseLogID = purchaseLogID;
 
             Title = "Release Info";
+            generateBtn.IsEnabled = false;
             PopulateRelease(releaseID);
-            LoadudDFs(accountId, releaseID);
 
             if (forceAuthorizationAmount) {
                 AmountEntry.IsVisible = false;
@@ -139,11 +139,10 @@ namespace VelsaTix.Pages {
                 loading.IsVisible = true;
                 
                 var response = await RequestHelper.SaveOrderInfo(this, lastOrderId.ToString(), udfRequest, amount);
+                loading.IsRunning = false;
+                loading.IsVisible = false;
                 if (response.Valid)
                 {
-                    loading.IsRunning = false;
-                    loading.IsVisible = false;
-                    
                     await DisplayAlert("Success", "Order updated succesfully.", "OK");
                 }
                 else
@@ -171,11 +170,6 @@ namespace VelsaTix.Pages {
                 await DisplayAlert("Input Error", "Amount must be provided and greater than $0.00", "OK");
                 return;
             }
-            loading.IsRunning = true;
-            loading.IsVisible = true;
-            await ScrollLayout.ScrollToAsync(0, 0, false);
-            generateBtn.IsVisible = false;
-
             foreach (var view in UDFsForUser.Children) {
                 var nameKey = ((Label)((StackLayout)view).Children[0]).Text;
                 var value = "";
@@ -220,6 +214,11 @@ namespace VelsaTix.Pages {
                 }
             }
 
+            loading.IsRunning = true;
+            loading.IsVisible = true;
+            await ScrollLayout.ScrollToAsync(0, 0, false);
+            generateBtn.IsVisible = false;
+
             try {
                 var response = await RequestHelper.GenerateVirtualCardFromRelease(this, amount, accountId, companyId, customerId, ReleaseID, udfRequest, "0");
                 if (response.Valid) {
@@ -246,13 +245,18 @@ namespace VelsaTix.Pages {
 
                             RotateTextWrapper.IsVisible = true;
                             orderBtn.IsVisible = true;
+
+                            CardRotateHelper.SetCardForOrientation(MotionHelper.Orientation.Portrait, CardAndLabel, PageControls, RotateText, creditCardImage, this);
+
+                            MotionHelper.OrientationChanged += OnOrientationChanged;
                             await ScrollLayout.ScrollToAsync(0, 0, false);
-                        } catch(Exception) {
+                        } catch(Exception error) {
                             CardAndLabel.HeightRequest = 0;
                             CardAndLabel.WidthRequest = 0;
                             RotateTextWrapper.IsVisible = false;
                             CardAndLabel.IsVisible = false;
                             generateBtn.IsVisible = false;
+                            await DisplayAlert("Error Generating Card", error.Message, "OK");
                         }
                     } else {
                         CardAndLabel.HeightRequest = 0;
@@ -262,25 +266,15 @@ namespace VelsaTix.Pages {
                         generateBtn.IsVisible = false;
                     }
                 } else if(!response.Valid && !string.IsNullOrEmpty(response.Message)) {
+                    generateBtn.IsVisible = true;
                     await DisplayAlert("Error Generating Card", response.Message, "OK");
                 }
-
-                CardAndLabel.IsVisible = true;
-                generateBtn.IsVisible = false;
-
-                RotateTextWrapper.IsVisible = true;
-                orderBtn.IsVisible = true;
-
-                CardRotateHelper.SetCardForOrientation(MotionHelper.Orientation.Portrait, CardAndLabel, PageControls, RotateText, creditCardImage, this);
-
-                MotionHelper.OrientationChanged += (MotionHelper.Orientation o) => {
-                    CardRotateHelper.SetCardForOrientation(o, CardAndLabel, PageControls, RotateText, creditCardImage, this);
-                };
             } catch(Exception error) {
                 loading.IsRunning = false;
                 loading.IsVisible = false;
                 generateBtn.IsVisible = true;
                 Console.WriteLine("Error generating virtual card: " + error.Message);
+                await DisplayAlert("Error Generating Card", error.Message, "OK");
             }
 
             loading.IsRunning = false;
@@ -290,6 +284,18 @@ namespace VelsaTix.Pages {
         protected override async void OnAppearing() {
             base.OnAppearing();
             MotionHelper.OnAppearing();
+            if (CardAndLabel.IsVisible)
+                MotionHelper.OrientationChanged += OnOrientationChanged;
+        }
+
+        protected override void OnDisappearing() {
+            base.OnDisappearing();
+            MotionHelper.OrientationChanged -= OnOrientationChanged;
+            MotionHelper.OnDisappearing();
+        }
+
+        void OnOrientationChanged(MotionHelper.Orientation o) {
+            CardRotateHelper.SetCardForOrientation(o, CardAndLabel, PageControls, RotateText, creditCardImage, this);
         }
 
         async void tbi_Clicked(object sender, EventArgs e) {
@@ -317,6 +323,7 @@ namespace VelsaTix.Pages {
                 Amount.WidthRequest = 100;
 
                 accountId = release.AccountKey;
+                LoadudDFs(accountId, releaseID);
                 ReleaseInfoNum.Text = release.Number.ToString();
                 ICAO.Text = release.Icao.ToString();
                 FBOName.Text = release.Merchant.ToString();
@@ -385,6 +392,7 @@ namespace VelsaTix.Pages {
             {
                 uDFData = new List<PUdf>();
             }
+            generateBtn.IsEnabled = true;
         }
     }
 }

@@ -18,7 +18,7 @@ namespace VelsaTix.Helpers
         private static AmazonS3Client amazonClient;
         private static TransferUtility transferUtility;
         private static bool isInitialized = false;
-        private static Dictionary<string, string> fileMapping = new Dictionary<string, string>() {
+        private static Dictionary<string, string> fileMapping = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase) {
             {".jpeg", "image/jpeg" },
             {".jpg", "image/jpeg" },
             {".png", "image/png" },

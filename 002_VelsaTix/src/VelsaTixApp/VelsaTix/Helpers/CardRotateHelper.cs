@@ -29,8 +29,8 @@ namespace VelsaTix.Helpers
                 // Update the card default settings.
                 cardAndLabel.Padding = 0;
                 cardAndLabel.Rotation = 0;
-                cardAndLabel.HeightRequest = Application.Current.MainPage.Width;
-                cardAndLabel.WidthRequest = Application.Current.MainPage.Height;
+                cardAndLabel.HeightRequest = Application.Current.MainPage.Height * 0.5;
+                cardAndLabel.WidthRequest = Application.Current.MainPage.Width;
 
                 // Display controls on page
                 pageControls.IsVisible = true;

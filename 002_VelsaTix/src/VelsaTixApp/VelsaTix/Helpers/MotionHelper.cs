@@ -40,6 +40,15 @@ namespace VelsaTix.Helpers
                 motion.Start(MotionSensorType.Accelerometer, MotionSensorDelay.Ui);
         }
 
+        // The page showing a card is left: stop the accelerometer until a card page appears again.
+        public static void OnDisappearing()
+        {
+            var motion = CrossDeviceMotion.Current;
+            motion.SensorValueChanged -= OnSensorValueChanged;
+            subscribed = false;
+            motion.Stop(MotionSensorType.Accelerometer);
+        }
+
         private static void OnSensorValueChanged(object sender, SensorValueChangedEventArgs e)
         {
             if (e.SensorType != MotionSensorType.Accelerometer)

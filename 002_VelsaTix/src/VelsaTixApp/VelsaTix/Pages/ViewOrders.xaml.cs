@@ -60,7 +60,7 @@ namespace VelsaTix.Pages
             if(ordersResult.Valid)
             {
                 //Sory orders by date
-                SortByDate(transactionViewModel.TransactionList);
+                SearchAndSort(sortType, searchBar.Text);
 
                 //Hide the loader
                 Loading.IsRunning = false;

@@ -53,7 +53,7 @@ namespace VelsaTix.Pages
 
             if (result.Valid)
             {
-                SortByDate(releaseViewModel.TransactionList);
+                SearchAndSort(sortType, searchBar.Text);
             }
             else
             {

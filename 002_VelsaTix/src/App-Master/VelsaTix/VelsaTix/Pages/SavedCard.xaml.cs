@@ -58,11 +58,21 @@ namespace VelsaTix.Pages
             CardRotateHelper.SetCardForOrientation(MotionHelper.Orientation.Portrait,
                                                          CardAndLabel, PageControls, RotateText, creditCardImage, this);
 
-            MotionHelper.OrientationChanged += (o) =>
-            {
-                CardRotateHelper.SetCardForOrientation(o,
-                                                             CardAndLabel, PageControls, RotateText, creditCardImage, this);
-            };
+            MotionHelper.OrientationChanged += OnOrientationChanged;
+        }
+
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+
+            MotionHelper.OrientationChanged -= OnOrientationChanged;
+            MotionHelper.OnDisappearing();
+        }
+
+        void OnOrientationChanged(MotionHelper.Orientation o)
+        {
+            CardRotateHelper.SetCardForOrientation(o,
+                                                         CardAndLabel, PageControls, RotateText, creditCardImage, this);
         }
 
         async void OnUploadReceipt_Clicked(System.Object sender, System.EventArgs e)
@@ -88,7 +98,7 @@ namespace VelsaTix.Pages
                         {
                             try
                             {
-                                UploadImageBtn.IsEnabled = true;
+                                UploadImageBtn.IsEnabled = false;
 
                                 var file = await CrossMedia.Current.TakePhotoAsync(new StoreCameraMediaOptions
                                 {
@@ -96,7 +106,7 @@ namespace VelsaTix.Pages
                                     Directory = "Garletia"
                                 });
 
-                                retrieveReceiptImage(file);
+                                await retrieveReceiptImage(file);
                             }
                             catch (OperationCanceledException)
                             {
@@ -124,7 +134,7 @@ namespace VelsaTix.Pages
                             UploadImageBtn.IsEnabled = false;
                             var file = await CrossMedia.Current.PickPhotoAsync();
                             
-                            retrieveReceiptImage(file);
+                            await retrieveReceiptImage(file);
                         }
                         catch(TaskCanceledException)
                         {
@@ -149,7 +159,7 @@ namespace VelsaTix.Pages
             }
         }
 
-        private async void retrieveReceiptImage(MediaFile file)
+        private async Task retrieveReceiptImage(MediaFile file)
         {
             if (file == null)
                 return;

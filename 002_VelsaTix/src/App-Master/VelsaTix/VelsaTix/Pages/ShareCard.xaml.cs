@@ -60,7 +60,7 @@ namespace VelsaTix.Pages
             else if(string.IsNullOrEmpty(faxEntry.Text) && !string.IsNullOrEmpty(emailEntry.Text))
             {
                 
-                Regex regex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,3})+)$");
+                Regex regex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$");
 
                 if (regex.Match(emailEntry.Text.ToString()).Success)
                 {

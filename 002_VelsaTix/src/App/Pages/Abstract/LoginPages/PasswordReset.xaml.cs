@@ -27,6 +27,12 @@ namespace VelsaTix.Pages
 
             var result = await Helpers.RequestHelper.PasswordResetRequest(this, email);
             bool valid = result.Valid;
+            if (!valid)
+            {
+                await DisplayAlert("", result.Message, "OK");
+                resetButton.IsEnabled = true;
+                return;
+            }
             await DisplayAlert("", "Email sent. Check your inbox.", "OK");
             this.Navigation.InsertPageBefore(new LoginMenu(null, false), this);
             await Navigation.PopAsync();

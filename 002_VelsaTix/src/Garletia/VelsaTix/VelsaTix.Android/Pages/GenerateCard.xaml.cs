@@ -18,8 +18,22 @@ namespace VelsaTix.Pages
         protected override async void OnAppearing()
         {
 			MotionHelper.OnAppearing();
-			UploadReceipt.IsVisible = false;
+			UploadReceipt.IsVisible = uploadReceipt;
+			if (CardAndLabel.IsVisible)
+				MotionHelper.OrientationChanged += OnOrientationChanged;
         }
+
+		protected override void OnDisappearing()
+		{
+			base.OnDisappearing();
+			MotionHelper.OrientationChanged -= OnOrientationChanged;
+			MotionHelper.OnDisappearing();
+		}
+
+		void OnOrientationChanged(MotionHelper.Orientation o)
+		{
+			CardRotateHelper.SetCardForOrientation(o, CardAndLabel, PageControls, RotateText, creditCardImage, this);
+		}
 
         List<PUdf> uDFData;
         string accountHolderCompanyId = "0";
@@ -200,7 +214,7 @@ namespace VelsaTix.Pages
 
 						loading.IsRunning = true;
 						loading.IsVisible = true;
-						uploadImageBtn.IsEnabled = true;
+						uploadImageBtn.IsEnabled = false;
 						generateBtn.IsEnabled = false;
 
 						var path = photoFile.Path;
@@ -380,11 +394,11 @@ namespace VelsaTix.Pages
 
 			PResultBase response = await RequestHelper.SaveOrderInfo(this, OrderID, udfRequest, amount);
 
+			//hide loading
+			loading.IsRunning = false;
+			loading.IsVisible = false;
 			if (response.Valid)
 			{
-				//hide loading
-				loading.IsRunning = false;
-				loading.IsVisible = false;
 				await DisplayAlert("Success", "Order updated succesfully.", "OK");
 			}
 			else
@@ -509,10 +523,7 @@ namespace VelsaTix.Pages
 
 					// set rotating card for phone in portrait
 					CardRotateHelper.SetCardForOrientation(MotionHelper.Orientation.Portrait, CardAndLabel, PageControls, RotateText, creditCardImage, this);
-					MotionHelper.OrientationChanged += (o) =>
-					{
-						CardRotateHelper.SetCardForOrientation(o, CardAndLabel, PageControls, RotateText, creditCardImage, this);
-					};
+					MotionHelper.OrientationChanged += OnOrientationChanged;
 
 					//show card
 					CardAndLabel.IsVisible = true;
@@ -530,8 +541,9 @@ namespace VelsaTix.Pages
 					// scroll to top of the page
 					await ScrollLayout.ScrollToAsync(0, 0, false);
 				}
-				catch (Exception)
+				catch (Exception error)
 				{
+					await DisplayAlert("Error Generating Card", error.Message, "OK");
 				}
 			}
 			else if (!response.Valid && !String.IsNullOrEmpty(response.Message))

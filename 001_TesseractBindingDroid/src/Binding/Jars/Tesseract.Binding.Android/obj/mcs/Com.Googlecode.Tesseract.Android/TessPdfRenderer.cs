@@ -62,28 +62,33 @@ namespace Com.Googlecode.Tesseract.Android {
 		public unsafe TessPdfRenderer (global::Com.Googlecode.Tesseract.Android.TessBaseAPI p0, string p1)
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotRegister)
 		{
-			IntPtr native_p1 = JNIEnv.NewString (p1);
-			JValue* __args = stackalloc JValue [2];
-			__args [0] = new JValue (p0);
-			__args [1] = new JValue (native_p1);
-
-			if (((object) this).GetType () != typeof (TessPdfRenderer)) {
-				SetHandle (
-						global::Android.Runtime.JNIEnv.StartCreateInstance (((object) this).GetType (), "(Lcom/googlecode/tesseract/android/TessBaseAPI;Ljava/lang/String;)V", __args),
-						JniHandleOwnership.TransferLocalRef);
-				global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "(Lcom/googlecode/tesseract/android/TessBaseAPI;Ljava/lang/String;)V", __args);
-				JNIEnv.DeleteLocalRef (native_p1);
+			if (((global::Java.Lang.Object) this).Handle != IntPtr.Zero)
 				return;
+
+			IntPtr native_p1 = JNIEnv.NewString (p1);
+			try {
+				JValue* __args = stackalloc JValue [2];
+				__args [0] = new JValue (p0);
+				__args [1] = new JValue (native_p1);
+
+				if (((object) this).GetType () != typeof (TessPdfRenderer)) {
+					SetHandle (
+							global::Android.Runtime.JNIEnv.StartCreateInstance (((object) this).GetType (), "(Lcom/googlecode/tesseract/android/TessBaseAPI;Ljava/lang/String;)V", __args),
+							JniHandleOwnership.TransferLocalRef);
+					global::Android.Runtime.JNIEnv.FinishCreateInstance (Handle, "(Lcom/googlecode/tesseract/android/TessBaseAPI;Ljava/lang/String;)V", __args);
+					return;
+				}
+
+				if (id_ctor_Lcom_googlecode_tesseract_android_TessBaseAPI_Ljava_lang_String_ == IntPtr.Zero)
+					id_ctor_Lcom_googlecode_tesseract_android_TessBaseAPI_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Lcom/googlecode/tesseract/android/TessBaseAPI;Ljava/lang/String;)V");
+
+				SetHandle (
+						global::Android.Runtime.JNIEnv.StartCreateInstance (class_ref, id_ctor_Lcom_googlecode_tesseract_android_TessBaseAPI_Ljava_lang_String_, __args),
+						JniHandleOwnership.TransferLocalRef);
+				JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Lcom_googlecode_tesseract_android_TessBaseAPI_Ljava_lang_String_, __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p1);
 			}
-
-			if (id_ctor_Lcom_googlecode_tesseract_android_TessBaseAPI_Ljava_lang_String_ == IntPtr.Zero)
-				id_ctor_Lcom_googlecode_tesseract_android_TessBaseAPI_Ljava_lang_String_ = JNIEnv.GetMethodID (class_ref, "<init>", "(Lcom/googlecode/tesseract/android/TessBaseAPI;Ljava/lang/String;)V");
-
-			SetHandle (
-					global::Android.Runtime.JNIEnv.StartCreateInstance (class_ref, id_ctor_Lcom_googlecode_tesseract_android_TessBaseAPI_Ljava_lang_String_, __args),
-					JniHandleOwnership.TransferLocalRef);
-			JNIEnv.FinishCreateInstance (Handle, class_ref, id_ctor_Lcom_googlecode_tesseract_android_TessBaseAPI_Ljava_lang_String_, __args);
-			JNIEnv.DeleteLocalRef (native_p1);
 		}
 
 		static IntPtr id_recycle;
