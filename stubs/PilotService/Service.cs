@@ -70,7 +70,7 @@ namespace PilotService
 				case "RegisterDeviceToken": return RegisterDeviceToken(user, (string)b["token"], (string)b["deviceType"], (string)b["userId"]);
 				case "GetUDFs": return GetUdfs(user, (string)b["accountId"], (string)b["releaseId"]);
 				case "UpdateReceipt": return UpdateReceipt(user, (string)b["orderId"], (string)b["image"]);
-				case "GenerateVirtualCard": return GenerateVirtualCard(user, (string)b["releaseId"], (string)b["accountId"], (decimal?)b["amount"] ?? 0, (string)b["cardId"], b["udfs"] as JArray);
+				case "GenerateVirtualCard": return GenerateVirtualCard(user, (string)b["releaseId"], (string)b["accountId"], (decimal?)b["amount"] ?? 0, (string)b["cardId"], b["udfs"] as JArray, (string)b["receiptImage"]);
 				case "GetReleasesCount":
 					if ((string)b["userId"] != user.Key) return Fail("User mismatch.");
 					return new { Valid = true, Count = ActiveReleases(user).Count() };
@@ -264,7 +264,7 @@ namespace PilotService
 			return null;
 		}
 
-		object GenerateVirtualCard(User user, string releaseId, string accountId, decimal amount, string cardId, JArray udfs)
+		object GenerateVirtualCard(User user, string releaseId, string accountId, decimal amount, string cardId, JArray udfs, string receiptImage)
 		{
 			Release release = null;
 			if (!Empty(releaseId)) {
@@ -292,6 +292,8 @@ namespace PilotService
 				UserKey = user.Key, PaymentKey = NewPaymentKey(), Amount = amount, CreatedAt = DateTime.Now,
 				ExpireOn = release?.ExpireOn ?? DateTime.Today.AddDays(7), Udfs = values, AuthStatus = "Pending"
 			};
+			if (!Empty(receiptImage) && data.Objects.ContainsKey(receiptImage))
+				order.Receipts.Add(receiptImage);	// a receipt uploaded before the card
 			data.Orders.Add(order);
 			if (release != null && release.TypeCode != 1)
 				release.Active = false;	// a single-use release is spent by its card

@@ -121,12 +121,14 @@ namespace VelsaTix.Tests
 			Assert.Contains ("0: Saved Card", page);
 		}
 
-		// A4: the password stored for fingerprint sign-in at sign-in, used at a later start, cleared in Settings.
+		// A4: the host's phone lines before the start (after comments too), the password stored for fingerprint sign-in at sign-in, used at a later start, cleared in Settings.
 		[Fact]
 		public void FingerprintSignIn ()
 		{
 			using var h = new AppHarness (start: false);
-			CrossFingerprint.HostAnswer = "ok";
+			var early = new StringWriter ();	// the host's start: the phone's lines may follow a comment
+			new Host.Touch (new StringReader ("# a phone with a sensor\n\nfingerprint ok\ntype usernameEntry jane.pilot@velsatix.example\ntype passwordEntry x\nshow\n"), early).RunAll ();
+			Assert.Contains ("loginFinger icon_fingerprint.png\n", early.ToString ().Replace ("\r", ""));
 			h.Start ();
 			Assert.Contains ("messageLabel \"fingerprint login will be enabled\"",
 				h.Run ("type usernameEntry jane.pilot@velsatix.example", "type passwordEntry copilot1", "tap loginFinger", "show"));

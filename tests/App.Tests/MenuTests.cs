@@ -3,11 +3,13 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading;
 using SixLabors.ImageSharp;
 using SixLabors.ImageSharp.Metadata.Profiles.Exif;
 using SixLabors.ImageSharp.PixelFormats;
+using VelsaTix.Helpers;
 using VelsaTix.Pages;
 using Xamarin.Forms;
 using Xunit;
@@ -50,6 +52,10 @@ namespace VelsaTix.Tests
 			image.SaveAsJpeg (path);
 			return path;
 		}
+
+		// the pages listening for the phone turning (card pages, while they show)
+		static int TurnHandlers () =>
+			(typeof (MotionHelper).GetField ("OrientationChanged", BindingFlags.Static | BindingFlags.NonPublic).GetValue (null) as Delegate)?.GetInvocationList ().Length ?? 0;
 
 		static Image LoadShown (ImageSource source) =>
 			Image.Load (((StreamImageSource) source).Stream (CancellationToken.None).Result);
@@ -111,18 +117,18 @@ namespace VelsaTix.Tests
 			Assert.DoesNotContain ("Choose an account", shown);
 		}
 
-		// A11: a photo taken on GenerateCard is turned upright (EXIF), put in S3, attached to the order, and comes back with it.
+		// A11: a photo taken on GenerateCard before the card is turned upright (EXIF), put in S3, sent with the card, and comes back with the order.
 		[Fact]
 		public void ReceiptFromGenerateCardIsUprightOnTheOrder ()
 		{
 			using var h = SignedIn ();
 			h.Answers.Enqueue ("Velsa Charter Operating");
-			h.Run ("item MainMenuView 0", "type UDFsForUser/0/1 N512VT", "tap generateBtn", "photo " + SidewaysPhoto (h));
+			h.Run ("item MainMenuView 0", "photo " + SidewaysPhoto (h));
 			h.Answers.Enqueue ("Take Photo");
 			Assert.Contains ("uploadImageBtn receipt_attached_w_border.png", h.Run ("tap uploadImageBtn", "show"));
 			Assert.True (File.Exists (Path.Combine (h.Home, "tessdata", "eng.traineddata")));
 			Assert.False (File.Exists (Path.Combine (h.Home, "Pictures", "Garletia", "uploadedreceipt.jpg")));
-			h.Run ("back", "item MainMenuView 2");
+			h.Run ("type UDFsForUser/0/1 N512VT", "tap generateBtn", "back", "item MainMenuView 2");
 			var order = h.Run ("item transactionGroups 0", "show");
 			Assert.Matches (@"receipts 1 items\s+0: 101_[0-9a-f]{32}\.jpg", order);
 			h.Run ("tap receipts/0/0");
@@ -146,7 +152,7 @@ namespace VelsaTix.Tests
 			Assert.Contains ("ReleaseInfoNum \"RL-24501\"", h.Run ("item transactionGroups 2", "show"));
 		}
 
-		// A13: release details and status, its UDFs, a card from the release, share, update order.
+		// A13: release details and status, its UDFs, a refused card (nothing shown, generate again), a card from the release, share, update order.
 		[Fact]
 		public void ReleaseInfoGeneratesCardAndUpdatesOrder ()
 		{
@@ -155,7 +161,12 @@ namespace VelsaTix.Tests
 			foreach (var text in new [] { "ICAO \"KDEN\"", "FBOName \"Mile High FBO\"", "Status \"1 Authorizations\"", "StatusImage circleGreen.png",
 					"Amount \"2500\"", "UDFsForUser/0/1 \"N512VT\"", "UDFsForUser/4/1 \"TR-880\"" })
 				Assert.Contains (text, info);
-			var card = h.Run ("tap generateBtn", "show");
+			h.Answers.Enqueue ("OK");
+			var refused = h.Run ("type Amount 6000", "tap generateBtn", "show").Replace ("\r", "");
+			Assert.Contains ("ALERT Error Generating Card | Amount exceeds your authorization limit of $5000.00", refused);
+			Assert.Contains ("CardAndLabel hidden", refused);
+			Assert.Contains ("generateBtn \"Generate Card\"\n", refused);
+			var card = h.Run ("type Amount 2500", "tap generateBtn", "show");
 			Assert.Contains ("creditCardImage (image data)", card);
 			Assert.Contains ("ToolbarItem \"share\" shareIcon.png", card);
 			Assert.Contains ("PAGE ShareCard", h.Run ("tap share", "show"));
@@ -223,7 +234,7 @@ namespace VelsaTix.Tests
 			Assert.Contains (h.Service.Outbox, m => m.StartsWith ("EMAIL to ops@velsa-air.com: virtual card 400012345604"));
 		}
 
-		// A17: offline, the saved card shows the stored card image and a receipt photo is queued for later.
+		// A17: offline, the saved card shows the stored card image and a receipt photo is queued for later; the page listens for turns only while it shows.
 		[Fact]
 		public void SavedCardOfflineQueuesReceipt ()
 		{
@@ -237,6 +248,11 @@ namespace VelsaTix.Tests
 			h.Answers.Enqueue ("OK");
 			Assert.Contains ("ALERT Image Stored", h.Run ("photo " + SidewaysPhoto (h), "tap UploadImageBtn"));
 			var queued = Assert.Single (ConfigManager.Instance.PersistOfflineImages);
+			int turns = TurnHandlers ();
+			h.Run ("back", "item MainMenuView 0");
+			Assert.Equal (turns, TurnHandlers ());
+			h.Run ("back");
+			Assert.Equal (turns - 1, TurnHandlers ());
 			Assert.Equal ("1001", queued.CardKey);
 			Assert.True (File.Exists (queued.Path));
 			ConfigManager.Clean ();
@@ -259,7 +275,7 @@ namespace VelsaTix.Tests
 			Assert.Matches (@"receipts 1 items\s+0: 0_queued\.jpg", order);
 		}
 
-		// A23: the screens nothing opens work when pushed: OrderHistory lists orders, EditOrder saves and opens Transactions.
+		// A23: the screens nothing opens work when pushed: OrderHistory lists orders, EditOrder saves (a refused save stays) and opens Transactions.
 		[Fact]
 		public void OlderScreensWorkWhenCreated ()
 		{
@@ -271,14 +287,16 @@ namespace VelsaTix.Tests
 			Assert.Matches (@"^User Generated Card \| \w+ \d\d, \d{4} \| 1250\.00$", rows [4]);
 			MainLoop.Run (() => navigation.PushAsync (new EditOrder ("1001", "400012345601")));
 			Assert.Contains ("Amount \"1250.0\"", h.Show ());
-			var saved = h.Run ("type UDFsForUser/4/1 TR-5", "tap SaveOrder", "show");
+			h.Answers.Enqueue ("OK");
+			Assert.Contains ("ALERT Unexpected Error | Fuel Quantity must be a number", h.Run ("type UDFsForUser/3/1 lots", "tap SaveOrder", "show"));
+			var saved = h.Run ("type UDFsForUser/3/1 ", "type UDFsForUser/4/1 TR-5", "tap SaveOrder", "show");
 			Assert.Contains ("PAGE Transactions \"Recent Transactions\"", saved);
 			Assert.Equal (6, Rows (saved).Length);
 			MainLoop.Run (() => navigation.PushAsync (new EditOrder ("1001", "400012345601")));
 			Assert.Contains ("UDFsForUser/4/1 \"TR-5\"", h.Show ());
 		}
 
-		// Rules: the UDF checks of each page that saves UDFs (GenerateCard, ReleaseInfo, ViewOrderDetails).
+		// Rules: the UDF checks of each page that saves UDFs (GenerateCard, ReleaseInfo, ViewOrderDetails); a failed check leaves the page ready to try again.
 		[Fact]
 		public void UdfValidation ()
 		{
@@ -299,10 +317,24 @@ namespace VelsaTix.Tests
 
 			h.Run ("back", "item MainMenuView 1", "item transactionGroups 0");
 			Assert.Equal ("Input Error | length of Trip Number must be no more then 10", Alert ("type UDFsForUser/4/1 TR-12345678", "tap generateBtn"));
+			Assert.Contains ("generateBtn \"Generate Card\"\n", h.Show ().Replace ("\r", ""));
 
 			h.Run ("back", "back", "item MainMenuView 2", "item transactionGroups 0");
 			Assert.Equal ("Error | Tail Number is required", Alert ("type UDFsForUser/0/1 ", "tap SaveOrder"));
 			Assert.Equal ("Error | length of Pilot Name must be no more then 30", Alert ("type UDFsForUser/0/1 N1", "type UDFsForUser/1/1 " + new string ('x', 31), "tap SaveOrder"));
+		}
+
+		// Rules: Order Details saves the order's amount when the user's limit is forced (only an "amount" field replaces it),
+		// and a save the service refuses is not reported as done.
+		[Fact]
+		public void OrderSaveAmountAndRefusal ()
+		{
+			using var h = SignedIn ("sam.flight@velsatix.example", "copilot2");
+			h.Answers.Enqueue ("OK");
+			Assert.Contains ("ALERT Order Updated", h.Run ("item MainMenuView 2", "item transactionGroups 0", "tap SaveOrder"));
+			Assert.Contains ("ORDER 2001 saved: amount 600.00,", h.ServiceLog.ToString ());
+			h.Answers.Enqueue ("OK");
+			Assert.Contains ("ALERT Unexpected Error | Fuel Quantity must be a number", h.Run ("type UDFsForUser/1/1 lots", "tap SaveOrder"));
 		}
 
 		// Rules: what the searches of Reservations and Order History match, and the order inside location groups.

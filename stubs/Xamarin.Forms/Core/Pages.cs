@@ -1,4 +1,4 @@
-// Stand-in for Xamarin.Forms: Application, Page, ContentPage, NavigationPage (a page stack; OnAppearing of the page that becomes visible), ToolbarItem.
+// Stand-in for Xamarin.Forms: Application, Page, ContentPage, NavigationPage (a page stack; OnAppearing of the page that becomes visible, OnDisappearing of the one it covers or drops), ToolbarItem.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -140,6 +140,7 @@ namespace VelsaTix.Helpers {
 			map.Add("amount", amount);
 			map.Add("customerId", customerId);
 			map.Add("cardId", cardId);
+			map.Add("receiptImage", receiptImage);
 			try {
 				return await RequestData<PResultCardImage>(uri, page.SerializeMap(map));
 			} catch (System.Net.WebException e) {
