@@ -126,7 +126,7 @@ namespace VelsaTix.Helpers
 
 		private static int getHexVal(char hex)
 		{
-			return (int) hex - (hex < ':' ? 48 : (hex < 'a' ? 55 : 87));
+			return (int) hex - (hex < ':' ? 48 : 55);
 		}
 	}
 }
