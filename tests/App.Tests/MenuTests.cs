@@ -248,6 +248,7 @@ namespace VelsaTix.Tests
 			h.Answers.Enqueue ("OK");
 			Assert.Contains ("ALERT Image Stored", h.Run ("photo " + SidewaysPhoto (h), "tap UploadImageBtn"));
 			var queued = Assert.Single (ConfigManager.Instance.PersistOfflineImages);
+			h.Run ("back", "item MainMenuView 0");
 			int turns = TurnHandlers ();
 			h.Run ("back", "item MainMenuView 0");
 			Assert.Equal (turns, TurnHandlers ());

@@ -443,20 +443,17 @@ namespace VelsaTix.Pages
 			MotionHelper.OnAppearing();
 			CardRotateHelper.SetCardForOrientation(MotionHelper.Orientation.Portrait, CardAndLabel, PageControls, RotateText, creditCardImage, this);
 
-			MotionHelper.OrientationChanged += OnOrientationChanged;
+			MotionHelper.OrientationChanged += (MotionHelper.Orientation o) =>
+			{
+				CardRotateHelper.SetCardForOrientation(o, CardAndLabel, PageControls, RotateText, creditCardImage, this);
+			};
 		}
 
 		protected override void OnDisappearing()
 		{
 			base.OnDisappearing();
 
-			MotionHelper.OrientationChanged -= OnOrientationChanged;
 			MotionHelper.OnDisappearing();
-		}
-
-		void OnOrientationChanged(MotionHelper.Orientation o)
-		{
-			CardRotateHelper.SetCardForOrientation(o, CardAndLabel, PageControls, RotateText, creditCardImage, this);
 		}
 
 		void StackedReceipt_Tapped(Object sender, EventArgs e)

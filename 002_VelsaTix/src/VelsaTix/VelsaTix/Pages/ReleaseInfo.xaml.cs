@@ -290,7 +290,6 @@ namespace VelsaTix.Pages {
 
         protected override void OnDisappearing() {
             base.OnDisappearing();
-            MotionHelper.OrientationChanged -= OnOrientationChanged;
             MotionHelper.OnDisappearing();
         }
 

@@ -40,9 +40,10 @@ namespace VelsaTix.Helpers
                 motion.Start(MotionSensorType.Accelerometer, MotionSensorDelay.Ui);
         }
 
-        // The page showing a card is left: stop the accelerometer until a card page appears again.
+        // The page showing a card is left: its turn listeners go, and the accelerometer stops until a card page appears again.
         public static void OnDisappearing()
         {
+            OrientationChanged = null;
             var motion = CrossDeviceMotion.Current;
             motion.SensorValueChanged -= OnSensorValueChanged;
             subscribed = false;

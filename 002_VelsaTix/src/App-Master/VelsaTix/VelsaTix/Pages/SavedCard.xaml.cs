@@ -58,21 +58,18 @@ namespace VelsaTix.Pages
             CardRotateHelper.SetCardForOrientation(MotionHelper.Orientation.Portrait,
                                                          CardAndLabel, PageControls, RotateText, creditCardImage, this);
 
-            MotionHelper.OrientationChanged += OnOrientationChanged;
+            MotionHelper.OrientationChanged += (o) =>
+            {
+                CardRotateHelper.SetCardForOrientation(o,
+                                                             CardAndLabel, PageControls, RotateText, creditCardImage, this);
+            };
         }
 
         protected override void OnDisappearing()
         {
             base.OnDisappearing();
 
-            MotionHelper.OrientationChanged -= OnOrientationChanged;
             MotionHelper.OnDisappearing();
-        }
-
-        void OnOrientationChanged(MotionHelper.Orientation o)
-        {
-            CardRotateHelper.SetCardForOrientation(o,
-                                                         CardAndLabel, PageControls, RotateText, creditCardImage, this);
         }
 
         async void OnUploadReceipt_Clicked(System.Object sender, System.EventArgs e)

@@ -26,7 +26,6 @@ namespace VelsaTix.Pages
 		protected override void OnDisappearing()
 		{
 			base.OnDisappearing();
-			MotionHelper.OrientationChanged -= OnOrientationChanged;
 			MotionHelper.OnDisappearing();
 		}
 
