@@ -1,4 +1,4 @@
-// Binding (001): com.googlecode.tesseract.android.ResultIterator, in the generated binding style: the class the binding passes on (no member of it is called).
+// com.googlecode.tesseract.android.ResultIterator: the class the binding passes on (no member of it is called).
 using System;
 using Android.Runtime;
 

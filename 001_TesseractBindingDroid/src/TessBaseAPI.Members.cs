@@ -1,4 +1,4 @@
-// Binding (001): the TessBaseAPI members its handlers in TessBaseAPI.cs call, in the file's generated binding style.
+// The TessBaseAPI members that the handlers in TessBaseAPI.cs call.
 using System;
 using Android.Runtime;
 

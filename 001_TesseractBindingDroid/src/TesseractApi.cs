@@ -1,4 +1,4 @@
-// Binding (001): Tesseract.Droid.TesseractApi, the app's OCR entry. Init copies the app's tessdata/* assets into
+// Tesseract.Droid.TesseractApi, the app's OCR entry. Init copies the app's tessdata/* assets into
 // <data folder>/tessdata as AssetsDeployment says, then inits TessBaseAPI there. The data folder is $HOME (on Linux
 // .NET's SpecialFolder.Personal is $HOME/Documents, or "" when that is missing).
 using System;

@@ -1,4 +1,4 @@
-// Tests of the sign-in, account and session jobs (A1–A8, A19–A22) through the host's touches, and the rules they rest on.
+// Tests of the sign-in, account and session jobs through the host's touches, and the rules they rest on.
 using System;
 using System.IO;
 using System.Linq;
@@ -33,7 +33,7 @@ namespace VelsaTix.Tests
 			return response.StatusCode == HttpStatusCode.OK ? response.Content.ReadAsStringAsync ().Result : ((int) response.StatusCode).ToString ();
 		}
 
-		// Issue 2 item 8 and A1: the start reaches LoginMenu through MainActivity, App and LoginMenu's XAML.
+		// the start reaches LoginMenu through MainActivity, App and LoginMenu's XAML.
 		[Fact]
 		public void StartShowsLoginMenu ()
 		{
@@ -45,7 +45,7 @@ namespace VelsaTix.Tests
 			Assert.Contains ("Button loginButton \"Sign In\"", page);
 		}
 
-		// A1: the API version check asks for an upgrade; the store opens and the app ends, unless the user declines.
+		// the API version check asks for an upgrade; the store opens and the app ends, unless the user declines.
 		[Theory]
 		[InlineData ("ApiMinimum", "ALERT Update Required", "Install Update", true)]
 		[InlineData ("ApiCurrent", "ALERT Update Available", "Yes", true)]
@@ -62,7 +62,7 @@ namespace VelsaTix.Tests
 			Assert.Equal (opens, h.Touch.Finished);
 		}
 
-		// A1: with the service down the app starts offline (no stored account: it can't sign in).
+		// with the service down the app starts offline (no stored account: it can't sign in).
 		[Fact]
 		public void StartWithServiceDownIsOffline ()
 		{
@@ -74,7 +74,7 @@ namespace VelsaTix.Tests
 			Assert.Contains ("ALERT Error | Site is currently offline.", h.SignIn ("jane.pilot@velsatix.example", "copilot1"));
 		}
 
-		// A2: online sign-in: messages, the stored account (password encrypted), the offline card replaced, kept, removed.
+		// online sign-in: messages, the stored account (password encrypted), the offline card replaced, kept, removed.
 		[Fact]
 		public void OnlineSignIn ()
 		{
@@ -107,7 +107,7 @@ namespace VelsaTix.Tests
 			Assert.Equal ("", (string) Account (h) ["OfflineCardKey"]);
 		}
 
-		// A3: service down, the stored offline-allowed account with its card signs in; wrong credentials don't.
+		// service down, the stored offline-allowed account with its card signs in; wrong credentials don't.
 		[Fact]
 		public void OfflineSignIn ()
 		{
@@ -121,7 +121,7 @@ namespace VelsaTix.Tests
 			Assert.Contains ("0: Saved Card", page);
 		}
 
-		// A4: the host's phone lines before the start (after comments too), the password stored for fingerprint sign-in at sign-in, used at a later start, cleared in Settings.
+		// the host's phone lines before the start (after comments too), the password stored for fingerprint sign-in at sign-in, used at a later start, cleared in Settings.
 		[Fact]
 		public void FingerprintSignIn ()
 		{
@@ -146,7 +146,7 @@ namespace VelsaTix.Tests
 			Assert.Contains ("PAGE LoginMenu", h.Show ());
 		}
 
-		// A5: the forgotten-password page asks for an e-mail, then the service mails a reset link.
+		// the forgotten-password page asks for an e-mail, then the service mails a reset link.
 		[Fact]
 		public void PasswordReset ()
 		{
@@ -160,7 +160,7 @@ namespace VelsaTix.Tests
 			Assert.Contains (h.Service.Outbox, l => l.StartsWith ("EMAIL to jane.pilot@velsatix.example: ") && l.Contains ("mycopilotapp://passwordreset?id="));
 		}
 
-		// A6: the mailed link opens PasswordChange; the new password then signs in.
+		// the mailed link opens PasswordChange; the new password then signs in.
 		[Fact]
 		public void PasswordChangeLink ()
 		{
@@ -176,7 +176,7 @@ namespace VelsaTix.Tests
 			Assert.Contains ("PAGE MainMenu", h.SignIn ("jane.pilot@velsatix.example", "new-secret") + h.Show ());
 		}
 
-		// A7: a release link opens ReleaseInfo, signed in or not.
+		// a release link opens ReleaseInfo, signed in or not.
 		[Fact]
 		public void ReleaseLink ()
 		{
@@ -193,7 +193,7 @@ namespace VelsaTix.Tests
 			Assert.Contains ("RL-24501", page);
 		}
 
-		// A8: the logo tap switches to the test service base, and the mode is kept for the next start.
+		// the logo tap switches to the test service base, and the mode is kept for the next start.
 		[Fact]
 		public void LogoTapTogglesTestMode ()
 		{
@@ -214,7 +214,7 @@ namespace VelsaTix.Tests
 			Assert.Contains ("PAGE MainMenu", h.SignIn ("jane.pilot@velsatix.example", "copilot1") + h.Show ());
 		}
 
-		// A19: Settings shows the manifest's version name and code and the API version; sign-out asks, then LoginMenu.
+		// Settings shows the manifest's version name and code and the API version; sign-out asks, then LoginMenu.
 		[Fact]
 		public void SettingsVersionAndSignOut ()
 		{
@@ -230,7 +230,7 @@ namespace VelsaTix.Tests
 			Assert.False (App.IsUserLoggedIn);
 		}
 
-		// A20: the session cookie is kept, the auth header works, resume refreshes the token, a 403 signs out.
+		// the session cookie is kept, the auth header works, resume refreshes the token, a 403 signs out.
 		[Fact]
 		public void Session ()
 		{
@@ -256,7 +256,7 @@ namespace VelsaTix.Tests
 			Assert.False (App.IsUserLoggedIn);
 		}
 
-		// A21: the push token reaches RegisterDeviceToken; a failed registration is logged.
+		// the push token reaches RegisterDeviceToken; a failed registration is logged.
 		[Fact]
 		public void PushRegistration ()
 		{
@@ -271,7 +271,7 @@ namespace VelsaTix.Tests
 			Assert.Contains (h.Service.Outbox, l => l.StartsWith ("LOG Error Copilot RequestHelper.RegisterDeviceToken: Error registering Android device token: [" + CrossPushNotification.HostToken + "]"));
 		}
 
-		// A22: LogData sends notes to LogInfo in test mode only (errors always: see A21).
+		// LogData sends notes to LogInfo in test mode only (errors always: see the push test above).
 		[Fact]
 		public void LogDataReachesLogInfo ()
 		{

@@ -1,4 +1,4 @@
-// Tests of the main menu, card, release, order and receipt jobs (A9–A18, A23) through the host's touches.
+// Tests of the main menu, card, release, order and receipt jobs through the host's touches.
 using System;
 using System.Globalization;
 using System.IO;
@@ -60,8 +60,8 @@ namespace VelsaTix.Tests
 		static Image LoadShown (ImageSource source) =>
 			Image.Load (((StreamImageSource) source).Stream (CancellationToken.None).Result);
 
-		// A9: the user's details, the items by the user's flags (the settings' test user sees no order history), the
-		// reservations badge, and the page each item opens (Generate Card: see A10).
+		// the user's details, the items by the user's flags (the settings' test user sees no order history), the
+		// reservations badge, and the page each item opens (Generate Card: see below).
 		[Theory]
 		[InlineData ("jane.pilot@velsatix.example", "copilot1", "Jane Pilot", "Generate Card,Reservations | 3,Order History,Settings")]
 		[InlineData ("appreview@velsatix.example", "review123", "App Review", "Generate Card,Reservations,Settings")]
@@ -80,7 +80,7 @@ namespace VelsaTix.Tests
 			}
 		}
 
-		// A10: the account chooser (two accounts), the card shown, the share item, turning the phone, update order.
+		// the account chooser (two accounts), the card shown, the share item, turning the phone, update order.
 		[Fact]
 		public void GenerateCardShowsCardRotatesAndUpdatesOrder ()
 		{
@@ -105,7 +105,7 @@ namespace VelsaTix.Tests
 			Assert.Contains ("ALERT Success | Order updated succesfully.", h.Run ("type UDFsForUser/4/1 TR-1", "tap orderBtn"));
 		}
 
-		// A10: no chooser for one account, the "no accounts" alert for none.
+		// no chooser for one account, the "no accounts" alert for none.
 		[Theory]
 		[InlineData ("sam.flight@velsatix.example", "copilot2", "PAGE GenerateCard")]
 		[InlineData ("appreview@velsatix.example", "review123", "ALERT  | No accounts found | OK")]
@@ -117,7 +117,7 @@ namespace VelsaTix.Tests
 			Assert.DoesNotContain ("Choose an account", shown);
 		}
 
-		// A11: a photo taken on GenerateCard before the card is turned upright (EXIF), put in S3, sent with the card, and comes back with the order.
+		// a photo taken on GenerateCard before the card is turned upright (EXIF), put in S3, sent with the card, and comes back with the order.
 		[Fact]
 		public void ReceiptFromGenerateCardIsUprightOnTheOrder ()
 		{
@@ -136,7 +136,7 @@ namespace VelsaTix.Tests
 			Assert.Equal ((20, 40), (receipt.Width, receipt.Height));
 		}
 
-		// A12: reservations grouped by arrival date, search, sort by location, tap opens the release.
+		// reservations grouped by arrival date, search, sort by location, tap opens the release.
 		[Fact]
 		public void ReservationsGroupSearchSortAndOpen ()
 		{
@@ -152,7 +152,7 @@ namespace VelsaTix.Tests
 			Assert.Contains ("ReleaseInfoNum \"RL-24501\"", h.Run ("item transactionGroups 2", "show"));
 		}
 
-		// A13: release details and status, its UDFs, a refused card (nothing shown, generate again), a card from the release, share, update order.
+		// release details and status, its UDFs, a refused card (nothing shown, generate again), a card from the release, share, update order.
 		[Fact]
 		public void ReleaseInfoGeneratesCardAndUpdatesOrder ()
 		{
@@ -178,7 +178,7 @@ namespace VelsaTix.Tests
 			Assert.Contains ("Amount \"2500\"", order);
 		}
 
-		// A14: orders grouped by date (newest first), search, sort by location, tap opens the order.
+		// orders grouped by date (newest first), search, sort by location, tap opens the order.
 		[Fact]
 		public void OrderHistoryGroupSearchSortAndOpen ()
 		{
@@ -193,7 +193,7 @@ namespace VelsaTix.Tests
 			Assert.Contains ("Amount \"2200.5\"", h.Run ("item transactionGroups 5", "show"));
 		}
 
-		// A15: an order's card image, UDFs, a receipt picked from the gallery, shown, opened full page; save and share.
+		// an order's card image, UDFs, a receipt picked from the gallery, shown, opened full page; save and share.
 		[Fact]
 		public void OrderDetailsReceiptsSaveAndShare ()
 		{
@@ -220,7 +220,7 @@ namespace VelsaTix.Tests
 			Assert.Contains ("receipts 1 items", again);
 		}
 
-		// A16: a card shared by fax and by email reaches the service's outbox.
+		// a card shared by fax and by email reaches the service's outbox.
 		[Fact]
 		public void ShareCardSendsFaxAndEmail ()
 		{
@@ -234,7 +234,7 @@ namespace VelsaTix.Tests
 			Assert.Contains (h.Service.Outbox, m => m.StartsWith ("EMAIL to ops@velsa-air.com: virtual card 400012345604"));
 		}
 
-		// A17: offline, the saved card shows the stored card image and a receipt photo is queued for later; the page listens for turns only while it shows.
+		// offline, the saved card shows the stored card image and a receipt photo is queued for later; the page listens for turns only while it shows.
 		[Fact]
 		public void SavedCardOfflineQueuesReceipt ()
 		{
@@ -260,7 +260,7 @@ namespace VelsaTix.Tests
 			Assert.Single (ConfigManager.Instance.PersistOfflineImages);
 		}
 
-		// A18: at the next online sign-in the queued receipts go up; uploaded and missing ones leave the queue.
+		// at the next online sign-in the queued receipts go up; uploaded and missing ones leave the queue.
 		[Fact]
 		public void QueuedReceiptsUploadAtOnlineSignIn ()
 		{
@@ -276,7 +276,7 @@ namespace VelsaTix.Tests
 			Assert.Matches (@"receipts 1 items\s+0: 0_queued\.jpg", order);
 		}
 
-		// A23: the screens nothing opens work when pushed: OrderHistory lists orders, EditOrder saves (a refused save stays) and opens Transactions.
+		// the screens nothing opens work when pushed: OrderHistory lists orders, EditOrder saves (a refused save stays) and opens Transactions.
 		[Fact]
 		public void OlderScreensWorkWhenCreated ()
 		{

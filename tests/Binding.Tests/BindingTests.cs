@@ -1,4 +1,4 @@
-// Tests of the binding's jobs B1-B5 through its own classes, on sample.png (800x300, two lines: "Hello Tesseract World",
+// Tests of the binding's jobs through its own classes, on sample.png (800x300, two lines: "Hello Tesseract World",
 // "Fuel receipt 2024"), with Debian's English language data. Images the binding makes are read back through its JpegIO.
 using System;
 using System.IO;

@@ -60,7 +60,7 @@ namespace Com.Googlecode.Leptonica.Android
 		}
 
 		static IntPtr id_convertTo8_Lcom_googlecode_leptonica_android_Pix_;
-		// Metadata.xml XPath method reference: path="/api/package[@name='com.googlecode.leptonica.android']/class[@name='Convert']/method[@name='convertTo8' and count(parameter)=1 and parameter[1][@type='Pix']]"
+		// Metadata.xml XPath method reference: path="/api/package[@name='com.googlecode.leptonica.android']/class[@name='Convert']/method[@name='convertTo8' and count(parameter)=1 and parameter[1][@type='com.googlecode.leptonica.android.Pix']]"
 		[global::Android.Runtime.Register ("convertTo8", "(Lcom/googlecode/leptonica/android/Pix;)Lcom/googlecode/leptonica/android/Pix;", "")]
 		public static unsafe global::Com.Googlecode.Leptonica.Android.Pix ConvertTo8 (global::Com.Googlecode.Leptonica.Android.Pix pixs)
 		{

@@ -16,11 +16,11 @@ namespace Com.Googlecode.Leptonica.Android
 	[global::Android.Runtime.Register("com/googlecode/leptonica/android/JpegIO", DoNotGenerateAcw=true)]
 	public class JpegIO : global::Java.Lang.Object {
 
-		// progressiveflag: default progressive encoding flag
+		// default progressive encoding flag
 		[global::Android.Runtime.Register("DEFAULT_PROGRESSIVE")]
 		public const  bool DefaultProgressive =  false;
 
-		// qualityscalefactor: default quality for compression
+		// default quality for compression
 		[global::Android.Runtime.Register("DEFAULT_QUALITY")]
 		public const  int DefaultQuality =  85;
 

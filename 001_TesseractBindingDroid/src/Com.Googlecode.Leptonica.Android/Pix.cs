@@ -1,4 +1,4 @@
-// Binding (001): com.googlecode.leptonica.android.Pix, in the generated binding style: the class the binding passes on (no member of it is called).
+// com.googlecode.leptonica.android.Pix: the class the binding passes on (no member of it is called).
 using System;
 using Android.Runtime;
 
