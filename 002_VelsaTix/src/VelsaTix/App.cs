@@ -45,7 +45,7 @@ namespace VelsaTix
       mainPage = MainPage;
 
       //Init amazon client
-      var isValid = AmazonS3Helper.Init().Valid;
+      AmazonS3Helper.Init();
     }
 
     protected override void OnStart()

@@ -48,10 +48,10 @@ namespace VelsaTix.Helpers
             return new CiAmazonResponse { Valid = true };
         }
 
-        private static string GetContentType(string extenstion)
+        private static string GetContentType(string extension)
         {
-            if(fileMapping.ContainsKey(extenstion))
-                return fileMapping[extenstion];
+            if(fileMapping.ContainsKey(extension))
+                return fileMapping[extension];
             else
                 return "application/unknown"; //Default
         }

@@ -319,8 +319,8 @@ namespace VelsaTix.Helpers {
 			using (var webClient = new System.Net.WebClient()) {
 				addRequestHeaders(webClient);
 				try {
-					var dynObj = await webClient.UploadStringTaskAsync(uri, "POST", json);
-					T model = JsonConvert.DeserializeObject<T>(JObject.Parse(dynObj).SelectToken("d").ToString());
+					var responseText = await webClient.UploadStringTaskAsync(uri, "POST", json);
+					T model = JsonConvert.DeserializeObject<T>(JObject.Parse(responseText).SelectToken("d").ToString());
 
 					string cookie = webClient.ResponseHeaders["Set-Cookie"];
 					if (cookie != null) {
@@ -352,7 +352,7 @@ namespace VelsaTix.Helpers {
 							map.Add("location", location);
 							map.Add("message", message);
 							map.Add("debug", debug);
-							var dynObj = await webClient.UploadStringTaskAsync(uri, "POST", serializeMap(map));
+							await webClient.UploadStringTaskAsync(uri, "POST", serializeMap(map));
 						} catch (System.Net.WebException e) {
 						if (e.Response != null && ((System.Net.HttpWebResponse)e.Response).StatusCode == System.Net.HttpStatusCode.Forbidden) {
 								LogoutAll();
@@ -370,7 +370,6 @@ namespace VelsaTix.Helpers {
 		public static async void LogoutAll() {
 			if (App.IsUserLoggedIn) {
 				App.IsUserLoggedIn = false;
-				var list = App.mainPage.Navigation.NavigationStack.ToList();
 				await App.mainPage.Navigation.PopToRootAsync();
 				App.mainPage.Navigation.InsertPageBefore(new LoginMenu(null, false), App.mainPage.Navigation.NavigationStack.First());
 				await App.mainPage.Navigation.PopAsync();
@@ -379,9 +378,9 @@ namespace VelsaTix.Helpers {
 
 		private static void addRequestHeaders(System.Net.WebClient webClient) {
 			webClient.Headers[System.Net.HttpRequestHeader.ContentType] = "application/json";
-			string ah = App.authManager != null ? App.authManager.AuthorizationHeader : "";
-			if (!String.IsNullOrEmpty(ah))
-				webClient.Headers[System.Net.HttpRequestHeader.Authorization] = ah;
+			string authorizationHeader = App.authManager != null ? App.authManager.AuthorizationHeader : "";
+			if (!String.IsNullOrEmpty(authorizationHeader))
+				webClient.Headers[System.Net.HttpRequestHeader.Authorization] = authorizationHeader;
 			string cookieString = App.sessionManager != null ? App.sessionManager.GetActiveCookieString() : "";
 			if (cookieString.Length > 0) {
 				webClient.Headers.Add("Cookie", cookieString);

@@ -125,7 +125,7 @@ namespace VelsaTix.Pages
         {
             try
             {
-                var sortSet = !string.IsNullOrEmpty(searchText) ? Search(searchText).ToList() : releaseViewModel.TransactionList;
+                var sortSet = !string.IsNullOrEmpty(searchText) ? Search(searchText).ToList() : releaseViewModel.ReleaseList;
 
                 switch (sortType)
                 {
@@ -147,7 +147,7 @@ namespace VelsaTix.Pages
         {
             searchText = searchText.ToLower();
 
-            return releaseViewModel.TransactionList
+            return releaseViewModel.ReleaseList
                                  .Where(transaction => transaction.Location?.ToString()?.ToLower().Contains(searchText) == true ||
                                                        transaction.AuthStatus?.ToLower().Contains(searchText) == true ||
                                                        ("$" + transaction.Icon?.Label?.ToLower()).Contains(searchText) == true ||

@@ -12,15 +12,15 @@ namespace VelsaTix.ViewModels
 {
   public class ReleaseViewModel : BaseViewModel, INotifyPropertyChanged
   {
-    List<CiRelease> transactionList = new List<CiRelease>();
+    List<CiRelease> releaseList = new List<CiRelease>();
 
-    public List<CiRelease> TransactionList
+    public List<CiRelease> ReleaseList
     {
-      get { return transactionList; }
+      get { return releaseList; }
       set
       {
-        transactionList = value;
-        OnPropertyChanged("TransactionList");
+        releaseList = value;
+        OnPropertyChanged("ReleaseList");
       }
     }
 
@@ -79,7 +79,7 @@ namespace VelsaTix.ViewModels
         }
       }
 
-      TransactionList = processedList;
+      ReleaseList = processedList;
 
       return new PResultBase
       {
