@@ -93,10 +93,10 @@ namespace VelsaTix.Pages
                 loginFinger.IsVisible = false;
                 return;
             }
-            string un = usernameEntry.Text.Trim();
-            if (fingerprintHelper.HasStoredPassword(un))
+            string username = usernameEntry.Text.Trim();
+            if (fingerprintHelper.HasStoredPassword(username))
             {
-                DoFingerprintAuth(un);
+                DoFingerprintAuth(username);
             }
         }
 
@@ -181,11 +181,11 @@ namespace VelsaTix.Pages
                     { 
                         var currUser = ConfigManager.PersistUserName;
                         var currPass = ConfigManager.PersistPassword;
-                        var currEmpty = ConfigManager.PersistUser;
+                        var currPersistUser = ConfigManager.PersistUser;
 
                         if (!string.IsNullOrEmpty(currUser) && !string.IsNullOrEmpty(userName) &&
-                            !string.IsNullOrEmpty(currPass) && currEmpty != null &&
-                            currEmpty.Key != null && currEmpty.Key != "0" && userName.ToLower() == currUser.ToLower() &&
+                            !string.IsNullOrEmpty(currPass) && currPersistUser != null &&
+                            currPersistUser.Key != null && currPersistUser.Key != "0" && userName.ToLower() == currUser.ToLower() &&
                             password == currPass)
                         {
                             success = true;

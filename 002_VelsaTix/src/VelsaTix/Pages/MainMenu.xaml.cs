@@ -79,42 +79,40 @@ namespace VelsaTix.Pages
 
         async void UpdateView()
         {
-            var i = 0;
+            var releaseCount = 0;
             if (ConfigManager.Online)
             {
                 PResultCount response = await GetReleaseCount(this, App.User.Key);
-                i = response.Count;
+                releaseCount = response.Count;
             }
 
             bool isCountVisible = false;
             double showHeight = 0;
             double showWidth = 0;
 
-            if (i > 0)
+            if (releaseCount > 0)
             {
                 isCountVisible = true;
             }
 
-            if (i == 1)
+            if (releaseCount == 1)
             {
                 showHeight = 19;
                 showWidth = 15;
             }
-            else if (i >= 2 && i < 10)
+            else if (releaseCount >= 2 && releaseCount < 10)
             {
                 showHeight = 19;
                 showWidth = 17;
             }
-            else if (i >= 10)
+            else if (releaseCount >= 10)
             {
                 showHeight = 24;
                 showWidth = 24;
             }
 
-            bool IsAndroid = false;
+            bool IsAndroid = true;
             bool IsiOS = false;
-
-            IsAndroid = true;
 
             // Define our menu items
             var items = new ObservableCollection<MenuItem>();
@@ -143,7 +141,7 @@ namespace VelsaTix.Pages
                 {
                     ImageSource = Device.OnPlatform("MyReleases.PNG", "MyReleases.PNG", ""),
                     DisplayName = MENUITEM_RELEASES,
-                    IconText = i.ToString(),
+                    IconText = releaseCount.ToString(),
                     ShowIcon = isCountVisible,
                     Height = showHeight,
                     Width = showWidth,

@@ -15,7 +15,7 @@ namespace VelsaTix.Pages
             InitializeComponent();
             transactionViewModel = new TransactionsViewModel();
 
-            transactions.ItemTapped += MainMenuView_ItemTapped;
+            transactions.ItemTapped += transactions_ItemTapped;
 
             Title = "Order History";
             NavigationPage.SetBackButtonTitle(this, "");
@@ -69,7 +69,7 @@ namespace VelsaTix.Pages
             }
         }
 
-        async void MainMenuView_ItemTapped(object sender, ItemTappedEventArgs e)
+        async void transactions_ItemTapped(object sender, ItemTappedEventArgs e)
         {
             transactions.IsEnabled = false;
 

@@ -26,8 +26,7 @@ namespace VelsaTix.Pages
             }
 
             var result = await Helpers.RequestHelper.PasswordResetRequest(this, email);
-            bool valid = result.Valid;
-            if (!valid)
+            if (!result.Valid)
             {
                 await DisplayAlert("", result.Message, "OK");
                 resetButton.IsEnabled = true;

@@ -21,11 +21,10 @@ namespace VelsaTix.Pages
 
             Title = "Settings";
 
-            string versionName;
             string version = Xamarin.Forms.Forms.Context.PackageManager.GetPackageInfo(Xamarin.Forms.Forms.Context.PackageName, 0).VersionName;
             int versionCode = Xamarin.Forms.Forms.Context.PackageManager.GetPackageInfo(Xamarin.Forms.Forms.Context.PackageName, 0).VersionCode;
 
-            versionName = version + " (" + versionCode + ")";
+            string versionName = version + " (" + versionCode + ")";
 
             Version.Text = "Copyright © " + DateTime.Now.Year + " SelvoTix, Inc. All rights reserved. \nv" + versionName + " APIVersion: " + ConfigManager.ApiVersion;
 
@@ -34,7 +33,7 @@ namespace VelsaTix.Pages
 
         private async void OnSignOutClicked(object sender, System.EventArgs e)
         {
-            if (await DisplayAlert("", "Are you sure you want to sign out?", "Yes", "No") == true)
+            if (await DisplayAlert("", "Are you sure you want to sign out?", "Yes", "No"))
             {
                 LogoutUser();
             }

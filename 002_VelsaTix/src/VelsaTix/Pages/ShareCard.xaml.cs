@@ -41,7 +41,7 @@ namespace VelsaTix.Pages
             {
                 if(IsPhoneNumber(faxEntry.Text))
                 {
-                    bool sent = await RequestHelper.SendFax(this, faxEntry.Text.ToString(), PurchaseLogID.ToString());
+                    bool sent = await RequestHelper.SendFax(this, faxEntry.Text, PurchaseLogID);
 
                     if (sent)
                     {
@@ -62,9 +62,9 @@ namespace VelsaTix.Pages
                 
                 Regex regex = new Regex(@"^([\w\.\-]+)@([\w\-]+)((\.(\w){2,})+)$");
 
-                if (regex.Match(emailEntry.Text.ToString()).Success)
+                if (regex.Match(emailEntry.Text).Success)
                 {
-                    bool sent = await RequestHelper.SendEmail(this, emailEntry.Text.ToString(), PurchaseLogID.ToString());
+                    bool sent = await RequestHelper.SendEmail(this, emailEntry.Text, PurchaseLogID);
 
                     if(sent)
                     {

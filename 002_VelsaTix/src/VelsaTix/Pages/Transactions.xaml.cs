@@ -18,7 +18,7 @@ namespace VelsaTix.Pages
             transactionViewModel = new TransactionsViewModel();
 
             BindingContext = transactionViewModel;
-            transactions.ItemTapped += MainMenuView_ItemTapped;
+            transactions.ItemTapped += transactions_ItemTapped;
 
             Title = "Recent Transactions";
             NavigationPage.SetBackButtonTitle(this, "");
@@ -27,11 +27,11 @@ namespace VelsaTix.Pages
 
         }
         async void UpdateView() {
-            PResultBase transactionMessages = await transactionViewModel.GetTransactions(this, App.User.Key);
-            if (transactionMessages.Valid) {
+            PResultBase result = await transactionViewModel.GetTransactions(this, App.User.Key);
+            if (result.Valid) {
                 transactions.ItemsSource = transactionViewModel.TransactionList;
             } else {
-                await DisplayAlert("Error", transactionMessages.Message, "OK");
+                await DisplayAlert("Error", result.Message, "OK");
             }
         }
 
@@ -54,10 +54,10 @@ namespace VelsaTix.Pages
             }
         }
 
-        async void MainMenuView_ItemTapped(object sender, ItemTappedEventArgs e)
+        async void transactions_ItemTapped(object sender, ItemTappedEventArgs e)
         {
             transactions.IsEnabled = false;
-            var msg = ((CiSortableItem)e.Item).Key.ToString();
+            var releaseKey = ((CiSortableItem)e.Item).Key.ToString();
             var paymentKey = ((CiSortableItem)e.Item).PaymentKey;
         }
 
