@@ -12,7 +12,7 @@ namespace VelsaTix.Pages
     {
 		private string PurchaseLogID;
         private string OrderKey;
-        private List<PUdf> uDFData;
+        private List<PUdf> udfData;
 		private string[] amountUDFNames = {"amount"};
         private string accountKey = "";
         private string cardKey = "";
@@ -32,25 +32,25 @@ namespace VelsaTix.Pages
             BindingContext = ConfigManager;
 		}
 
-        private async void LoadudDFs(string companyId, string releaseId){
-            PResultUdfs result = await RequestHelper.GetUDFs(this, companyId, releaseId);
+        private async void LoadUdfs(string accountKey, string releaseId){
+            PResultUdfs result = await RequestHelper.GetUDFs(this, accountKey, releaseId);
             if (result != null && result.Valid){
-                this.uDFData = result.Udfs;
+                this.udfData = result.Udfs;
             }else{
-                this.uDFData = new List<PUdf>();
+                this.udfData = new List<PUdf>();
             }
             this.SaveOrder.IsEnabled = true;
         }
 
-		private async void PopulateOrder(string OrderID){
-            PResultCardOrder result = await RequestHelper.GetOrderInfo(this, OrderID);
+		private async void PopulateOrder(string orderId){
+            PResultCardOrder result = await RequestHelper.GetOrderInfo(this, orderId);
             if (result != null && result.Valid){
                 this.accountKey = result.Order.AccountKey;
                 this.cardKey = result.Order.CardKey;
-                this.LoadudDFs(this.accountKey, "0");
-                List<PUdf> Udfs = result.Order.Udfs;
+                this.LoadUdfs(this.accountKey, "0");
+                List<PUdf> udfs = result.Order.Udfs;
                 this.Amount.Text = result.Order.Amount.ToString();
-                foreach (var _lv in Udfs)
+                foreach (var udf in udfs)
                 {
                     StackLayout entryStack = new StackLayout()
                     {
@@ -59,7 +59,7 @@ namespace VelsaTix.Pages
 				
                     Label entryLabel = new Label()
                     {
-                        Text = _lv.Name + (_lv.Required ? "*" : ""),
+                        Text = udf.Name + (udf.Required ? "*" : ""),
                         VerticalOptions = LayoutOptions.Center,
                         HorizontalOptions = LayoutOptions.Start,
                         TextColor = Color.White
@@ -67,12 +67,12 @@ namespace VelsaTix.Pages
                     
                     Entry userValue = new Entry(){
                         HorizontalOptions = LayoutOptions.EndAndExpand,
-						TextColor = Color.FromHex("#f8f8f8"),
-						Text = _lv.Value,
+						TextColor = Color.FromHex(ConfigManager.EntryTextColor),
+						Text = udf.Value,
 						BackgroundColor = Color.FromHex("#202836"),
 						WidthRequest= 80
                     };
-                    if (_lv.Name.ToLower().Contains("total") || _lv.Name.ToLower().Contains("quantity") || _lv.Name.ToLower().Contains("price")){
+                    if (udf.Name.ToLower().Contains("total") || udf.Name.ToLower().Contains("quantity") || udf.Name.ToLower().Contains("price")){
 						userValue.Keyboard = Keyboard.Numeric;
 					}
                     entryStack.Children.Add(entryLabel);
@@ -85,8 +85,7 @@ namespace VelsaTix.Pages
 
 		private async void OnSaveOrderClicked(object sender, EventArgs e){
             List<PUdf> udfRequest = new List<PUdf>();
-			decimal amount;
-			amount = 0;
+			decimal amount = 0;
 			if (!string.IsNullOrEmpty(this.Amount.Text)){
 				decimal.TryParse(this.Amount.Text, out amount);
 			}
@@ -96,19 +95,19 @@ namespace VelsaTix.Pages
 					return;
 				}
 			}
-			foreach (View _v in this.UDFsForUser.Children)
+			foreach (View view in this.UDFsForUser.Children)
             {
-                string nameKey = ((Label)((StackLayout)_v).Children[0]).Text;
-                string value = ((Entry)((StackLayout)_v).Children[1]).Text;
+                string nameKey = ((Label)((StackLayout)view).Children[0]).Text;
+                string value = ((Entry)((StackLayout)view).Children[1]).Text;
 
 				nameKey = nameKey.TrimEnd('*');
 				if (value == null){
 					value = "";
 				}
 				value = value.Trim();
-				var item = this.uDFData.FirstOrDefault(i => i.Name == nameKey);
+				var item = this.udfData.FirstOrDefault(i => i.Name == nameKey);
 				if (item != null){
-					if (item.Required == true && string.IsNullOrEmpty(value)){
+					if (item.Required && string.IsNullOrEmpty(value)){
 						await DisplayAlert("Error", nameKey + " is required", "OK");
                         return;
 					}
@@ -118,7 +117,7 @@ namespace VelsaTix.Pages
 					}
 					if (!string.IsNullOrEmpty(value)){
                         udfRequest.Add(new PUdf(){Id = item.Id, Name = item.Name, Value = value});
-                        if (this.AmountEntry.IsVisible == false && amountUDFNames.Contains(item.Name.ToLower())){
+                        if (!this.AmountEntry.IsVisible && amountUDFNames.Contains(item.Name.ToLower())){
 							decimal.TryParse(value, out amount);
 						}
 					}

@@ -34,7 +34,7 @@ namespace VelsaTix.Pages
 			CardRotateHelper.SetCardForOrientation(o, CardAndLabel, PageControls, RotateText, creditCardImage, this);
 		}
 
-        List<PUdf> uDFData;
+        List<PUdf> udfData;
         string accountHolderCompanyId = "0";
         string companyId = "0";
         string customerId = "0";
@@ -102,21 +102,21 @@ namespace VelsaTix.Pages
 			}
 		}
 
-		async void DisplayUDFs(string companyId, string releaseId)
+		async void DisplayUDFs(string accountId, string releaseId)
 		{
-			PResultUdfs result = await RequestHelper.GetUDFs(this, companyId, releaseId);
+			PResultUdfs result = await RequestHelper.GetUDFs(this, accountId, releaseId);
 			if (result != null && result.Valid)
 			{
-				uDFData = result.Udfs;
+				udfData = result.Udfs;
 
-				foreach (PUdf u in uDFData)
+				foreach (PUdf u in udfData)
 				{
 					StackLayout layout = new StackLayout { Orientation = StackOrientation.Horizontal };
 					Label label = new Label { Text = u.Name + (u.Required ? "*" : ""), VerticalOptions = LayoutOptions.Center, HorizontalOptions = LayoutOptions.Start, TextColor = Color.White };
 					layout.Children.Add(label);
 					if (u.Name.ToLower().Contains("date"))
 					{
-						DatePicker entry = new DatePicker
+						DatePicker datePicker = new DatePicker
 						{
 							HorizontalOptions = LayoutOptions.EndAndExpand,
 							TextColor = Color.FromHex(ConfigManager.EntryTextColor),
@@ -125,9 +125,9 @@ namespace VelsaTix.Pages
 						};
 						if (DateTime.TryParse(u.Value, out var val))
 						{
-							entry.Date = val;
+							datePicker.Date = val;
 						}
-						layout.Children.Add(entry);
+						layout.Children.Add(datePicker);
 					}
 					else
 					{
@@ -224,8 +224,8 @@ namespace VelsaTix.Pages
 
 						if (lastOrderId != null && lastOrderId != "" && lastOrderId != "0")
 						{
-							PResultBase uploadReceipt = await RequestHelper.UpdateReceipt(this, lastOrderId, customerId, key, null);
-							if (uploadReceipt.Valid)
+							PResultBase updateResult = await RequestHelper.UpdateReceipt(this, lastOrderId, customerId, key, null);
+							if (updateResult.Valid)
 							{
 								lastOrderId = "0";
 								uploadImageBtn.Source = "receipt_attached_w_border.png";
@@ -285,8 +285,8 @@ namespace VelsaTix.Pages
 
 					if (lastOrderId != null && lastOrderId != "" && lastOrderId != "0")
 					{
-						PResultBase uploadReceipt = await RequestHelper.UpdateReceipt(this, lastOrderId, customerId, key, null);
-						if (uploadReceipt.Valid)
+						PResultBase updateResult = await RequestHelper.UpdateReceipt(this, lastOrderId, customerId, key, null);
+						if (updateResult.Valid)
 						{
 							lastOrderId = "0";
 							uploadImageBtn.Source = "receipt_attached_w_border.png";
@@ -355,7 +355,7 @@ namespace VelsaTix.Pages
 				//Validate inputs
 				value = (value == null)? "" : value;
 				value = value.Trim();
-				PUdf udfObj = uDFData.FirstOrDefault(i => i.Name == nameKey);
+				PUdf udfObj = udfData.FirstOrDefault(i => i.Name == nameKey);
                 if (udfObj != null)
                 {
                     if (udfObj.Required && String.IsNullOrEmpty(value))
@@ -460,7 +460,7 @@ namespace VelsaTix.Pages
 				//Validate inputs
 				value = (value == null) ? "" : value;
 				value = value.Trim();
-				PUdf udfObj = uDFData.FirstOrDefault(i => i.Name == nameKey);
+				PUdf udfObj = udfData.FirstOrDefault(i => i.Name == nameKey);
                 
                 if (udfObj != null)
 				{

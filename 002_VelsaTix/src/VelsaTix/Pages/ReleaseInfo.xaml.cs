@@ -13,7 +13,7 @@ using Plugin.Fingerprint.Abstractions;
 namespace VelsaTix.Pages {
     public partial class ReleaseInfo : BaseContentPage
     {
-        List<PUdf> uDFData;
+        List<PUdf> udfData;
 
         string companyId = "0";
         string customerId = "0";
@@ -75,8 +75,8 @@ namespace VelsaTix.Pages {
             if (!forceAuthorizationAmount && string.IsNullOrEmpty(Amount.Text))
             {
                 orderBtn.IsEnabled = true;
-                var exception = "Amount is required";
-                await DisplayAlert("Entry Error", exception, "OK");
+                var errorMessage = "Amount is required";
+                await DisplayAlert("Entry Error", errorMessage, "OK");
                 await ScrollLayout.ScrollToAsync(0, 0, false);
                 return;
             }
@@ -101,22 +101,22 @@ namespace VelsaTix.Pages {
                     if (value == null) value = "";
                     value = value.Trim();
 
-                    var item = uDFData.FirstOrDefault(i => i.Name == nameKey);
+                    var item = udfData.FirstOrDefault(i => i.Name == nameKey);
                     if (item != null)
                     {
                         if (item.Required && string.IsNullOrEmpty(value))
                         {
                             orderBtn.IsEnabled = true;
-                            var exception = nameKey + " is required";
-                            await DisplayAlert("Entry Error", exception, "OK");
+                            var errorMessage = nameKey + " is required";
+                            await DisplayAlert("Entry Error", errorMessage, "OK");
                             await ScrollLayout.ScrollToAsync(0, 0, false);
                             return;
                         }
                         if (value.Length > item.Length)
                         {
                             orderBtn.IsEnabled = true;
-                            var exception = "length of " + nameKey + " must be no more then " + item.Length;
-                            await DisplayAlert("Entry Error", exception, "OK");
+                            var errorMessage = "length of " + nameKey + " must be no more then " + item.Length;
+                            await DisplayAlert("Entry Error", errorMessage, "OK");
                             await ScrollLayout.ScrollToAsync(0, 0, false);
                             return;
                         }
@@ -186,7 +186,7 @@ namespace VelsaTix.Pages {
                 if (value == null) value = "";
                 value = value.Trim();
 
-                var item = uDFData.FirstOrDefault(i => i.Name == nameKey);
+                var item = udfData.FirstOrDefault(i => i.Name == nameKey);
                 if (item != null)
                 {
                     if (item.Required && string.IsNullOrEmpty(value))
@@ -306,7 +306,7 @@ namespace VelsaTix.Pages {
         async void PopulateRelease(string releaseID)
         {
             var res = await RequestHelper.GetReleaseInfo(this, releaseID);
-            var sta = await RequestHelper.GetSuccessfulTransactionCount(this, releaseID);
+            var transactionCount = await RequestHelper.GetSuccessfulTransactionCount(this, releaseID);
 
             if (res != null && res.Valid && res.Release != null)
             {
@@ -322,24 +322,24 @@ namespace VelsaTix.Pages {
                 Amount.WidthRequest = 100;
 
                 accountId = release.AccountKey;
-                LoadudDFs(accountId, releaseID);
+                LoadUdfs(accountId, releaseID);
                 ReleaseInfoNum.Text = release.Number.ToString();
                 ICAO.Text = release.Icao.ToString();
                 FBOName.Text = release.Merchant.ToString();
-                Status.Text = sta.Count > 0 ? String.Format("{0} Authorizations", sta.Count) : "Pending";
-                StatusImage.Source = sta.Count > 0 ? "circleGreen.png" : "circleGray.png";
+                Status.Text = transactionCount.Count > 0 ? String.Format("{0} Authorizations", transactionCount.Count) : "Pending";
+                StatusImage.Source = transactionCount.Count > 0 ? "circleGreen.png" : "circleGray.png";
                 cardId = release.CardKey;
 
-                foreach (var b in release.Udfs)
+                foreach (var udf in release.Udfs)
                 {
-                    var stol = new StackLayout() { Orientation = StackOrientation.Horizontal };
-                    var label = new Label() { Text = b.Name + (b.Required ? "*" : "") };
+                    var layout = new StackLayout() { Orientation = StackOrientation.Horizontal };
+                    var label = new Label() { Text = udf.Name + (udf.Required ? "*" : "") };
                     label.VerticalOptions = LayoutOptions.Center;
                     label.HorizontalOptions = LayoutOptions.Start;
                     label.TextColor = Color.FromHex(ConfigManager.EntryTextColor);
-                    stol.Children.Add(label);
+                    layout.Children.Add(label);
 
-                    if (b.Name.ToLower().Contains("date")) {
+                    if (udf.Name.ToLower().Contains("date")) {
                         var datePicker = new DatePicker();
                         datePicker.HorizontalOptions = LayoutOptions.EndAndExpand;
                         datePicker.TextColor = Color.FromHex(ConfigManager.EntryTextColor);
@@ -347,29 +347,29 @@ namespace VelsaTix.Pages {
                         datePicker.WidthRequest = 100;
 
                         DateTime result;
-                        if (DateTime.TryParse(b.Value, out result))
+                        if (DateTime.TryParse(udf.Value, out result))
                         {
                             datePicker.Date = result;
                         }
 
-                        stol.Children.Add(datePicker);
+                        layout.Children.Add(datePicker);
                     } else {
                         var entry = new Entry();
                         entry.HorizontalOptions = LayoutOptions.EndAndExpand;
                         entry.TextColor = Color.FromHex(ConfigManager.EntryTextColor);
-                        entry.Text = b.Value;
+                        entry.Text = udf.Value;
                         entry.BackgroundColor = Color.FromHex(ConfigManager.EntryBackgroundColor);
                         entry.WidthRequest = 100;
 
-                        var name = b.Name.ToLower();
+                        var name = udf.Name.ToLower();
                         if (name.Contains("total") || name.Contains("quantity") || name.Contains("price")) {
                             entry.Keyboard = Keyboard.Numeric;
                         }
 
-                        stol.Children.Add(entry);
+                        layout.Children.Add(entry);
                     }
 
-                    UDFsForUser.Children.Add(stol);
+                    UDFsForUser.Children.Add(layout);
                 }
             }
             else
@@ -379,17 +379,17 @@ namespace VelsaTix.Pages {
 
         }
 
-        private async void LoadudDFs(string companyId, string releaseId)
+        private async void LoadUdfs(string accountId, string releaseId)
         {
-            var res = await RequestHelper.GetUDFs(this, companyId, releaseId);
+            var res = await RequestHelper.GetUDFs(this, accountId, releaseId);
 
             if (res != null && res.Valid)
             {
-                uDFData = res.Udfs;
+                udfData = res.Udfs;
             }
             else
             {
-                uDFData = new List<PUdf>();
+                udfData = new List<PUdf>();
             }
             generateBtn.IsEnabled = true;
         }

@@ -94,7 +94,7 @@ namespace VelsaTix.Pages
         {
             NavbarHelper.ToggleSearchBarVisibility(searchBar);
 
-            if (searchBar.IsVisible == false)
+            if (!searchBar.IsVisible)
             {
                 searchBar.Text = "";
                 SearchAndSort(sortType);
@@ -148,7 +148,7 @@ namespace VelsaTix.Pages
             searchText = searchText.ToLower();
 
             return releaseViewModel.ReleaseList
-                                 .Where(transaction => transaction.Location?.ToString()?.ToLower().Contains(searchText) == true ||
+                                 .Where(transaction => transaction.Location?.ToLower().Contains(searchText) == true ||
                                                        transaction.AuthStatus?.ToLower().Contains(searchText) == true ||
                                                        ("$" + transaction.Icon?.Label?.ToLower()).Contains(searchText) == true ||
                                                        transaction.TailNumber?.ToLower().Contains(searchText) == true ||
@@ -183,10 +183,9 @@ namespace VelsaTix.Pages
             searchBar.Text = "";
             transactionGroups.IsEnabled = false;
 
-            object key = ((CiRelease)e.Item).Key;
-            string transactionId = key.ToString();
+            string releaseId = ((CiRelease)e.Item).Key.ToString();
 
-            await Navigation.PushAsync(new ReleaseInfo(transactionId, null));
+            await Navigation.PushAsync(new ReleaseInfo(releaseId, null));
         }
 
     }

@@ -161,9 +161,9 @@ namespace VelsaTix.Pages
             Loading.IsRunning = true;
             Loading.IsVisible = true;
 
-			PResultCardImage ris = await GetCreditCardImage(this, purchaseLogID, cardId);
+			PResultCardImage cardImage = await GetCreditCardImage(this, purchaseLogID, cardId);
 
-			string decompressedImage = (ris.Valid && ris.Image != null && ris.Image.Length > 100) ? StringUtil.Decompress(ris.Image) : null;
+			string decompressedImage = (cardImage.Valid && cardImage.Image != null && cardImage.Image.Length > 100) ? StringUtil.Decompress(cardImage.Image) : null;
             try
             {
 				if (decompressedImage != null)

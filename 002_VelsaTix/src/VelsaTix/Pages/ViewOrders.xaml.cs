@@ -140,7 +140,7 @@ namespace VelsaTix.Pages
             //lowercase to be able to compare
             searchText = searchText.ToLower();
             //Go through each transaction and compare by different values. Any matching result will return. OR
-            return transactionViewModel.TransactionList.Where(transaction => transaction.Location?.ToString()?.ToLower().Contains(searchText) == true
+            return transactionViewModel.TransactionList.Where(transaction => transaction.Location?.ToLower().Contains(searchText) == true
                 || transaction.ArrivalDate?.ToLower().Contains(searchText) == true
                 || ("$" +transaction.Amount?.ToLower())?.Contains(searchText) == true
                 || transaction.TailNumber?.ToLower().Contains(searchText) == true
